@@ -7,6 +7,7 @@ namespace TordeRio.EDS.Windows.Forms
     using System.Drawing.Text;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using Label = System.Windows.Forms.Label;
 
     /// <summary>
     /// Dialog listing files that failed conversion; the caller fills it row by row through

@@ -4,7 +4,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Alririo.Empowering.Framework.Authentication;
 
 #endregion
 

@@ -39,7 +39,7 @@ namespace TordeRio.EDS.Windows.Forms
 
         public void LoadBackgroundImage()
         {
-            if (AlririoModel.CurrentSeries == AlririoSeries.TravelMate)
+            if (AlririoModel.CurrentSeries == AlririoModel.Series.TravelMate)
             {
                 BackgroundImage = Resources.Separation_TravelMate;
             }

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-using Alririo.Empowering.Framework.Authentication;
-using Alririo.Empowering.Framework.Util.NetworkUtils;
 using System.ComponentModel;
 #endregion
 

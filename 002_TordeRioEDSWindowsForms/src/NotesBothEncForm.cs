@@ -2,12 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Alririo.Empowering.Framework.Common;
-using TordeRio.EDS.CLSID;
-using utility = TordeRio.EDS.Windows.Utility;
-using TordeRio.EDS.Communication;
-using protocol = TordeRio.EDS.Agent.Protocol;
-using TordeRio.EDS.Agent.Utility;
 
 namespace TordeRio.EDS.Windows.Forms
 {

@@ -4,7 +4,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Alririo.Empowering.Framework.Authentication;
 
 #endregion
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using TordeRio.EDS.Core;
 
 namespace TordeRio.EDS.Windows.Forms
 {

@@ -8,6 +8,7 @@ namespace TordeRio.EDS.Windows.Forms
     using System.Drawing.Text;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using Label = System.Windows.Forms.Label;
 
     /// <summary>
     /// Modal progress window polled by a long-running encrypt or decrypt loop on the UI thread.

@@ -6,6 +6,7 @@ namespace TordeRio.EDS.Windows.Forms
     using System.Drawing.Text;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using Label = System.Windows.Forms.Label;
     using System.Resources;
     using System.IO;
     using Alririo.Empowering.Windows.Forms;

@@ -7,6 +7,7 @@ namespace TordeRio.EDS.Windows.Forms
     using System.Drawing.Text;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using Label = System.Windows.Forms.Label;
 
     /// <summary>
     /// Prompts the user to back up the security chip credentials; closing with Next reports

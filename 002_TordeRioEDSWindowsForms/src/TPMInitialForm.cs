@@ -4,8 +4,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Alririo.Empowering.Windows.Forms;
-using TordeRio.EDS.Manager;
-using TordeRio.EDS.Types;
 
 #endregion
 

@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Tests
+{
+	/// <summary>
+	/// A fresh copy of the eDS installation stand-in for one test, which EDS_HOME points at.
+	/// </summary>
+	public sealed class Installation : IDisposable
+	{
+		public readonly string Home = Path.Combine(Path.GetTempPath(), "eds-" + Guid.NewGuid().ToString("N"));
+
+		public Installation()
+		{
+			string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "eds");
+			foreach (string file in Directory.GetFiles(template, "*", SearchOption.AllDirectories))
+			{
+				string copy = Home + file.Substring(template.Length);
+				Directory.CreateDirectory(Path.GetDirectoryName(copy));
+				File.Copy(file, copy);
+			}
+			Environment.SetEnvironmentVariable("EDS_HOME", Home);
+		}
+
+		public string Store
+		{
+			get { return Path.Combine(Home, "eds.ini"); }
+		}
+
+		public void Set(string name, string value)
+		{
+			File.WriteAllLines(Store, File.ReadAllLines(Store).Where(l => !l.StartsWith(name + "=")).Concat(new[] { name + "=" + value }));
+		}
+
+		public string Get(string name)
+		{
+			return File.ReadAllLines(Store).Where(l => l.StartsWith(name + "=")).Select(l => l.Substring(name.Length + 1)).LastOrDefault();
+		}
+
+		/// <summary>What the stand-ins recorded: programs started, calls made, addresses opened.</summary>
+		public string Ran
+		{
+			get
+			{
+				string log = Path.Combine(Home, "ran.log");
+				for (int i = 0; i < 40 && !File.Exists(log); i++)
+					System.Threading.Thread.Sleep(50);
+				return File.Exists(log) ? File.ReadAllText(log) : "";
+			}
+		}
+
+		public void Dispose()
+		{
+			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+				form.Dispose();
+			Directory.Delete(Home, true);
+		}
+	}
+
+	/// <summary>
+	/// Answers the dialogs a call shows: each step waits for an open form of its type and acts on it.
+	/// </summary>
+	public static class Answer
+	{
+		public static void When<T>(Action<T> act) where T : Form
+		{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate
+			{
+				T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
+				if (form == null)
+					return;
+				timer.Dispose();
+				act(form);
+			};
+			timer.Start();
+		}
+
+		public static T Find<T>(Control root, string name) where T : Control
+		{
+			return (T)root.Controls.Find(name, true)[0];
+		}
+
+		public static void Click(Control root, string name)
+		{
+			((IButtonControl)Find<Control>(root, name)).PerformClick();
+		}
+	}
+}
