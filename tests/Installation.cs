@@ -53,6 +53,7 @@ namespace Tests
 
 		public void Dispose()
 		{
+			Answer.Forget();
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
 				form.Dispose();
 			Directory.Delete(Home, true);
@@ -64,9 +65,20 @@ namespace Tests
 	/// </summary>
 	public static class Answer
 	{
+		private static readonly System.Collections.Generic.List<Timer> pending = new System.Collections.Generic.List<Timer>();
+
+		/// <summary>Drops the steps that found no form.</summary>
+		public static void Forget()
+		{
+			foreach (Timer timer in pending.ToArray())
+				timer.Dispose();
+			pending.Clear();
+		}
+
 		public static void When<T>(Action<T> act) where T : Form
 		{
 			Timer timer = new Timer();
+			pending.Add(timer);
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
@@ -74,6 +86,7 @@ namespace Tests
 				if (form == null)
 					return;
 				timer.Dispose();
+				pending.Remove(timer);
 				act(form);
 			};
 			timer.Start();
@@ -87,6 +100,18 @@ namespace Tests
 		public static void Click(Control root, string name)
 		{
 			((IButtonControl)Find<Control>(root, name)).PerformClick();
+		}
+	}
+
+	/// <summary>The key manager stand-in's cipher of a password.</summary>
+	public static class Cipher
+	{
+		public static string Of(string password)
+		{
+			uint hash = 2166136261;
+			foreach (byte b in System.Text.Encoding.UTF8.GetBytes(password))
+				hash = (hash ^ b) * 16777619;
+			return "HTKM:" + hash.ToString("x8");
 		}
 	}
 }
