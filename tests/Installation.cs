@@ -53,10 +53,10 @@ namespace Tests
 
 		public void Dispose()
 		{
-			Answer.Forget();
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
 				form.Dispose();
 			Directory.Delete(Home, true);
+			Answer.Forget();
 		}
 	}
 
@@ -67,12 +67,18 @@ namespace Tests
 	{
 		private static readonly System.Collections.Generic.List<Timer> pending = new System.Collections.Generic.List<Timer>();
 
-		/// <summary>Drops the steps that found no form.</summary>
+		private static Exception failure;
+
+		/// <summary>Drops the steps that found no form; throws what a step failed with.</summary>
 		public static void Forget()
 		{
+			Exception e = failure;
+			failure = null;
 			foreach (Timer timer in pending.ToArray())
 				timer.Dispose();
 			pending.Clear();
+			if (e != null)
+				throw new Exception("an answer failed", e);
 		}
 
 		public static void When<T>(Action<T> act) where T : Form
@@ -87,7 +93,17 @@ namespace Tests
 					return;
 				timer.Dispose();
 				pending.Remove(timer);
-				act(form);
+				try
+				{
+					act(form);
+				}
+				catch (Exception e)
+				{
+					// an answer that fails closes the dialogs, so that the test ends with the failure
+					failure = failure ?? e;
+					foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+						open.Dispose();
+				}
 			};
 			timer.Start();
 		}

@@ -257,6 +257,17 @@ namespace TordeRio.EDS.Windows.Forms
         {
         }
 
+        /// <summary>
+        /// For files and folders: the check box's state and the key of the description text.
+        /// </summary>
+        public void SetFilefolderDecryption(bool bCBVisable, bool bCBChecked, bool bCBEnable, string szDescriptionKey)
+        {
+            this.lbSaveDecMsg.Visible = bCBVisable;
+            this.lbSaveDecMsg.Checked = bCBChecked;
+            this.lbSaveDecMsg.Enabled = bCBEnable;
+            this.lbDecMailText.Name = szDescriptionKey;
+        }
+
         #endregion
 
         private void OutlookHtmlDecryptionForm_Shown(object sender, EventArgs e)

@@ -205,6 +205,18 @@ namespace TordeRio.EDS.Windows.Forms
             this.lbCancel.Visible = true;
         }
 
+        public void ShowProgressBar()
+        {
+            this.progressBar1.Visible = true;
+            this.lbProcess.Visible = true;
+        }
+
+        public void HideProgressBar()
+        {
+            this.progressBar1.Visible = false;
+            this.lbProcess.Visible = false;
+        }
+
         private void ProgressForm_Load(object sender, EventArgs e)
         {
             CloseButton.Disable(this);

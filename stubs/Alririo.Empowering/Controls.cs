@@ -33,6 +33,14 @@ namespace Alririo.Empowering.Windows.Forms
 		private bool autoResizeWithText;
 		private Color disableTextColor = SystemColors.GrayText;
 
+		/// <summary>The launcher's buttons are dark with white text.</summary>
+		public Button()
+		{
+			BackColor = Color.FromArgb(0, 70, 140);
+			ForeColor = Color.White;
+			FlatStyle = FlatStyle.Flat;
+		}
+
 		/// <summary>Widens the button to its text.</summary>
 		public bool AutoResizeWithText
 		{
