@@ -81,14 +81,14 @@ namespace Tests
 				throw new Exception("an answer failed", e);
 		}
 
-		public static void When<T>(Action<T> act) where T : Form
+		public static void When<T>(Action<T> act, Func<T, bool> which = null) where T : Form
 		{
 			Timer timer = new Timer();
 			pending.Add(timer);
 			timer.Interval = 50;
 			timer.Tick += delegate
 			{
-				T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
+				T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && (which == null || which(f)));
 				if (form == null)
 					return;
 				timer.Dispose();
@@ -106,6 +106,17 @@ namespace Tests
 				}
 			};
 			timer.Start();
+		}
+
+		/// <summary>Answers a System.Windows.Forms.MessageBox with the button of that caption.</summary>
+		public static void MessageBox(string button, Action<string> check = null)
+		{
+			When<Form>(f =>
+			{
+				if (check != null)
+					check((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f));
+				f.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+			}, f => f.GetType().Name == "MessageBoxForm");
 		}
 
 		public static T Find<T>(Control root, string name) where T : Control

@@ -121,6 +121,31 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 			_AppFuncBtns.Remove(sender);
 		}
 
+		/// <summary>
+		/// Closes the page; its Disposed event lets the plug-in drop it.
+		/// </summary>
+		public void Close_BaseMatrix()
+		{
+			Dispose();
+		}
+
+		/// <summary>
+		/// A change of the drive refreshes the drive tab; returns whether the message was handled.
+		/// </summary>
+		public bool Observer(System.Windows.Forms.Message Msg)
+		{
+			if (eDSPlugin.ObserverEvent.EqualsMsg(Msg, eDSPlugin.ObserverEvent.Update_PSDPage)
+				|| eDSPlugin.ObserverEvent.EqualsMsg(Msg, eDSPlugin.ObserverEvent.PSD_Change))
+			{
+				if (_PSDPage != null)
+				{
+					_PSDPage.DoRefresh();
+				}
+				return true;
+			}
+			return false;
+		}
+
 		private void PSDPage_Click(object sender, EventArgs e)
 		{
 			if (eDSApFinder.CheckEDSAllApRunning(base.Handle, false, true, true, false))

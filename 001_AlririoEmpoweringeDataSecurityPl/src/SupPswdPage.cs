@@ -5,13 +5,10 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using System.ComponentModel;
 using System.Diagnostics;
-using Alririo.Empowering.Framework.PluginObject;
 using Alririo.Empowering.Framework.Interface;
 using Alririo.Empowering.Framework;
-using Alririo.Empowering.Framework.CustomDialog;
 using WidgetButton;
 using System.IO;
-using PluginStr = Alririo.Empowering.eDataSecurity.Plugin.Properties.Strings;
 
 namespace Alririo.Empowering.eDataSecurity.Plugin
 {

@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using UserControl = System.Windows.Forms.UserControl;
 
 using Alririo.Empowering.Windows.Forms;
 using Alririo.Empowering.Framework.Interface;
@@ -19,7 +20,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
         /// </summary>
         private volatile PersonalSecureDisk PSD;
         private volatile PluginInformation PluginInfo;
-        private volatile PageMatrix PageRef;
+        private volatile PluginContainer PageRef;
         private volatile Widget WidgetRef;
         /// <summary>
         /// Write public interface thread lock 
@@ -60,7 +61,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 
 			// This reflects whether the loader was running at construction time only. A later
 			// Enable_Plugin message sets Ready to true.
-			bool AppEnabledStatus = ApFinder.IsRunning(ApFinder.AP.LOADER);
+			bool AppEnabledStatus = eDSApFinder.IsRunning(eDSApFinder.AP.LOADER);
 			PluginInfo.Ready = AppEnabledStatus;
 		}
 
@@ -237,7 +238,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
                 // page is disposed.
                 if (PageRef != null)
                 {
-                    return PageRef.FunBtnArray;
+                    return PageRef._AppFuncBtns;
                 }
                 return null;
             }
@@ -382,7 +383,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
                     {
                         if (PageRef == null)
                         {
-                            PageRef = PageMatrix.Create();
+                            PageRef = new PluginContainer();
                             if (PageRef != null)
                             {
                                 PageRef.Disposed += new EventHandler(this.PageMatrix_Disposed);
@@ -484,8 +485,8 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
             try
             {
                 string strHelpFile = "";
-                string strPath = eDataSecurity.GetInstalledDir();
-                string language = eDataSecurity.SysDefLang;
+                string strPath = eDSEnvironment.get_SystemInstalledDir();
+                string language = eDSEnvironment.get_SysDefLang();
                 // strPath is concatenated directly, so it must end with a separator. With language
                 // "EN" this gives <dir>help\eDataSecurity_EN.chm.
                 strHelpFile = strPath + "help\\eDataSecurity_" + language + ".chm";

@@ -56,7 +56,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 
         private void PoweredbyEgis_Click(object sender, EventArgs e)
         {
-            eDataSecurity.Visit_egisWebSite();
+            eDSEnvironment.Visit_egisWebSite();
         }
     }
     #endregion
