@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using TordeRio.EDS.Windows.Forms;
 using Xunit;
@@ -204,7 +205,7 @@ namespace Tests
 		[Fact]
 		public void SupervisorPasswordFormChecksWithTheKeyManager()
 		{
-			using (new Installation())
+			using (Installation eds = new Installation())
 			{
 				FingerPrintSetSuPswdForm form = new FingerPrintSetSuPswdForm();
 				string refusal = null;
@@ -221,6 +222,21 @@ namespace Tests
 				Assert.Equal("The password is incorrect.", refusal);
 				Assert.Equal(tagACTION.OK, form.getMESSAGE().ACTION);
 				Assert.Equal("supervisor", form.getMESSAGE().szCommand);
+
+				// the key manager cannot check: the general error, and the form stays open
+				File.WriteAllLines(eds.Store, File.ReadAllLines(eds.Store).Where(l => !l.StartsWith("SUPERVISOR_PASSWORD=")));
+				FingerPrintSetSuPswdForm broken = new FingerPrintSetSuPswdForm();
+				Answer.When<FingerPrintSetSuPswdForm>(f =>
+				{
+					Answer.Find<TextBox>(f, "txtPassword").Text = "supervisor";
+					Answer.When<MessageForm>(m => { refusal = Answer.Find<Label>(m, "lbDescription").Text; Answer.Click(m, "lbOK"); });
+					Answer.Click(f, "lbOK");
+					Assert.True(f.Visible);
+					Answer.Click(f, "lbCancel");
+				});
+				broken.ShowDialog();
+				Assert.Equal("The password cannot be checked.", refusal);
+				Assert.Equal(tagACTION.CANCEL, broken.getMESSAGE().ACTION);
 			}
 		}
 

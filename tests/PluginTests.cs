@@ -197,6 +197,13 @@ namespace Tests
 					drive.lbApply.PerformClick();
 					Assert.Equal("200", eds.Get("HT_PSD_CAPACITY"));
 
+					eds.Set("CCPSD_STATUS", "5");
+					drive.txtbxCapacity.Text = "250";
+					Answer.MessageBox("OK", text => Assert.Equal("The capacity of the drive is being changed. Please wait until it is done.", text));
+					drive.lbApply.PerformClick();
+					Assert.Equal("200", eds.Get("HT_PSD_CAPACITY"));
+					eds.Set("CCPSD_STATUS", "11");
+
 					drive.txtbxCapacity.Text = "300";
 					Answer.MessageBox("OK", text => Assert.Equal("The drive settings have changed. Do you want to apply them?", text));
 					Click(security);
