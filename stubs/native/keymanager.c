@@ -12,8 +12,7 @@ uint32_t HTKM_CheckPassword(const uint16_t *password, uint32_t length, uint32_t 
 	if (key != HTKM_SupervisorKey || store_get("SUPERVISOR_PASSWORD", stored, sizeof stored) != 0)
 		return HT_Error;
 	to_utf8(password, typed, sizeof typed);
-	return strlen(typed) == strlen(stored) && strcmp(typed, stored) == 0 && length == strlen(stored)
-		? HT_Success : HTKM_PasswordNotMatch;
+	return strcmp(typed, stored) == 0 && length == strlen(stored) ? HT_Success : HTKM_PasswordNotMatch;
 }
 
 uint32_t HTKM_CheckCipherPassword(const uint16_t *password, const uint16_t *cipher)
