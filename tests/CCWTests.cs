@@ -31,15 +31,6 @@ namespace Tests
 			Answer.Find<TextBox>(form, name).Text = text;
 		}
 
-		static void Pump(int times)
-		{
-			for (int i = 0; i < times; i++)
-			{
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(10);
-			}
-		}
-
 		// F1 (500, 200, 400, 600, 601): confirm box only with a password; a bad entry is refused and both cleared.
 		[Fact]
 		public void EncryptionPasswordIsConfirmedAndReturnedWithTheChoice()
@@ -143,7 +134,7 @@ namespace Tests
 				ccw.SetEncryptProgressFormFileName("C:\\Documents\\Reports\\2026\\December\\summary.doc");
 				ccw.SetEncryptProgressFormPercentage(40);
 				form.Refresh();
-				Pump(5);
+				Answer.Pump(() => false, 50);
 				Assert.Equal("C:\\Documents\\Reports\\2026\\....doc", Text(form, "lbFileName"));
 				Assert.Equal("40%", Text(form, "lbProcess"));
 				Assert.Equal(tagACTION.INITIAL, ccw.CheckEncryptProgressFormCancel().ACTION);
@@ -161,7 +152,7 @@ namespace Tests
 				ProgressForm psd = (ProgressForm)Application.OpenForms["ProgressForm"];
 				ccw.SetPSDProgressFormPercentageTimer(10, 5, 8);
 				Assert.Equal("5%", Text(psd, "lbProcess"));
-				Pump(30);
+				Answer.Pump(() => Text(psd, "lbProcess") == "8%");
 				Assert.Equal("8%", Text(psd, "lbProcess"));
 				ccw.HidePSDProgressFormProgressBar();
 				Assert.False(Answer.Find<Control>(psd, "progressBar1").Visible);

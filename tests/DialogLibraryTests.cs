@@ -133,7 +133,7 @@ namespace Tests
 					dialog.Show();
 					Answer.When<MessageForm>(f => { notice = true; Answer.Click(f, "lbOK"); });
 					dialog.OpenOnlineHelp("html\\Starting.htm");
-					for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+					Answer.Pump(() => false, 200);
 					dialog.Close();
 					Answer.Forget();
 				};
@@ -147,15 +147,6 @@ namespace Tests
 				Assert.True(notice);
 			}
 		}
-		static void Pump(Func<bool> until)
-		{
-			for (int i = 0; i < 200 && !until(); i++)
-			{
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(20);
-			}
-		}
-
 		// FingerPrint: per strategy against the reader stand-in: no reader hides it, no profile says so, PSD verifies.
 		[Fact]
 		public void FingerPrintFollowsTheReaderPerStrategy()
@@ -182,14 +173,14 @@ namespace Tests
 				form.Controls.Add(psd);
 				psd.Start(FingerPrintStrategy.PSD, (su, def) => verified = su, code => failed = code, null);
 				Assert.Equal("Swipe your finger to enter the supervisor password.", psd.FPMsg.Text);
-				Pump(() => verified != null);
+				Answer.Pump(() => verified != null);
 				Assert.Equal("supervisor", verified);
 
 				eds.Set("FP_VERIFY_RESULT", "5");
 				psd.Start(FingerPrintStrategy.PSD, (su, def) => verified = su, code => failed = code, null);
-				Pump(() => failed != 0);
+				Answer.Pump(() => failed != 0);
 				Assert.Equal(5, failed);
-				Pump(() => psd.FPMsg.Text == "Swipe your finger to enter the supervisor password.");
+				Answer.Pump(() => psd.FPMsg.Text == "Swipe your finger to enter the supervisor password.");
 				Assert.Equal("Swipe your finger to enter the supervisor password.", psd.FPMsg.Text);
 
 				// a reader whose supervisor password is stale refuses the PSD strategy

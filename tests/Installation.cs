@@ -108,6 +108,17 @@ namespace Tests
 			timer.Start();
 		}
 
+		/// <summary>Runs the window messages until the condition holds or the time is up.</summary>
+		public static void Pump(Func<bool> until, int milliseconds = 4000)
+		{
+			System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+			while (!until() && watch.ElapsedMilliseconds < milliseconds)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(10);
+			}
+		}
+
 		/// <summary>Answers a System.Windows.Forms.MessageBox with the button of that caption.</summary>
 		public static void MessageBox(string button, Action<string> check = null)
 		{

@@ -34,7 +34,7 @@ namespace Tests
 			LauncherForm host = new LauncherForm(new eDSPlugin());
 			host.Plugin.OnUpdateApp += (sender, args) => updates.AddRange(args.UpdateObjects);
 			host.Show();
-			Pump(() => false, 200);
+			Answer.Pump(() => false, 200);
 			return host;
 		}
 
@@ -43,16 +43,6 @@ namespace Tests
 			if (!host.IsDisposed)
 				host.Close();
 			host.Plugin.BarCloseHandler(host, EventArgs.Empty);
-		}
-
-		static void Pump(Func<bool> until, int milliseconds = 4000)
-		{
-			Stopwatch watch = Stopwatch.StartNew();
-			while (!until() && watch.ElapsedMilliseconds < milliseconds)
-			{
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(10);
-			}
 		}
 
 		static void Post(Message m)
@@ -71,7 +61,7 @@ namespace Tests
 			string program = Path.Combine(eds.Home, name);
 			File.Copy("/bin/sleep", program);
 			Process process = Process.Start(program, "60");
-			Pump(() => Process.GetProcessesByName(name).Length > 0, 2000);
+			Answer.Pump(() => Process.GetProcessesByName(name).Length > 0, 2000);
 			return process;
 		}
 
@@ -102,7 +92,7 @@ namespace Tests
 					Assert.NotNull(plugin.AppDNDCursor);
 
 					eds.Set("HT_PSD_STATUS_CACHE", "0");
-					Pump(() => plugin.Tooltip.EndsWith("closed"));
+					Answer.Pump(() => plugin.Tooltip.EndsWith("closed"));
 					Assert.Equal("Personal Secure Drive closed", plugin.Tooltip);
 					Assert.Contains(Component.APP_WIDGETTOOLTIP, updates);
 				}
@@ -188,7 +178,7 @@ namespace Tests
 					drive.lbApply.PerformClick();
 					Assert.Equal("200", eds.Get("HT_PSD_CAPACITY"));
 					Assert.Equal("15", eds.Get("HT_PSD_TIMEOUT"));
-					Pump(() => loader.Messages.Count > 0);
+					Answer.Pump(() => loader.Messages.Count > 0);
 					Assert.Equal(new[] { 0x79 }, loader.Messages);
 					Assert.False(drive.lbApply.Enabled);
 
@@ -245,7 +235,7 @@ namespace Tests
 					Find<Button>(host, "lbAbout").PerformClick();
 
 					Click(Find<Control>(host, "lbChangeSuPswd"));
-					Pump(() => host.IsDisposed);
+					Answer.Pump(() => host.IsDisposed);
 					Assert.True(host.IsDisposed);
 					Assert.Contains("eDScsp.exe eDataSecurity", eds.Ran);
 				}
@@ -261,7 +251,7 @@ namespace Tests
 					Click(host.Plugin.AppFuncBtns.Cast<Control>().Last());
 					Answer.MessageBox("OK", text => Assert.Equal("An eDataSecurity program could not be run or read.", text));
 					Click(Find<Control>(host, "lbRecoveryFile"));
-					Pump(() => false, 300);
+					Answer.Pump(() => false, 300);
 					Assert.False(host.IsDisposed);
 				}
 				finally
@@ -283,7 +273,7 @@ namespace Tests
 				LauncherForm host = Launch();
 				try
 				{
-					Pump(() => host.IsDisposed);
+					Answer.Pump(() => host.IsDisposed);
 					Assert.Equal("The file recovery of eDataSecurity is running. Please finish it first.", said);
 					Assert.True(host.IsDisposed);
 					Assert.Null(host.Plugin.AppFuncBtns);
@@ -314,7 +304,7 @@ namespace Tests
 
 					eds.Set("HT_PSD_STATUS_CACHE", "0");
 					Post(eDSPlugin.ObserverEvent.PSD_Change);
-					Pump(() => Find<Control>(widget, "lbPSDStatus").Text.EndsWith("closed"));
+					Answer.Pump(() => Find<Control>(widget, "lbPSDStatus").Text.EndsWith("closed"));
 					Assert.Equal("Personal Secure Drive closed", Find<Control>(widget, "lbPSDStatus").Text);
 
 					plugin.HideWidget();
@@ -344,29 +334,29 @@ namespace Tests
 					EventHandler monitor = (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), plugin, "PSDChanged");
 					PersonalSecureDisk.Instance.StopMonitor(monitor);
 					Post(eDSPlugin.ObserverEvent.Enable_Plugin);
-					Pump(() => false, 300);
+					Answer.Pump(() => false, 300);
 					Assert.False(plugin.Ready);
 					PersonalSecureDisk.Instance.StartMonitor(monitor);
 
 					Post(eDSPlugin.ObserverEvent.Enable_Plugin);
-					Pump(() => plugin.Ready);
+					Answer.Pump(() => plugin.Ready);
 					Assert.True(plugin.Ready);
 					Assert.Contains(Component.APP_ICONTEXT, updates);
 
 					eds.Set("HT_PSD_STATUS_CACHE", "0");
 					Post(eDSPlugin.ObserverEvent.ToolTip_Change);
-					Pump(() => plugin.Tooltip.EndsWith("closed"));
+					Answer.Pump(() => plugin.Tooltip.EndsWith("closed"));
 					Assert.Equal("Personal Secure Drive closed", plugin.Tooltip);
 					Assert.Contains(Component.APP_WIDGETTOOLTIP, updates);
 
 					PSDPage drive = Find<PSDPage>(host, "PSDPage");
 					drive.txtbxCapacity.Text = "250";
 					Post(eDSPlugin.ObserverEvent.Update_PSDPage);
-					Pump(() => drive.txtbxCapacity.Text == "100");
+					Answer.Pump(() => drive.txtbxCapacity.Text == "100");
 					Assert.Equal("100", drive.txtbxCapacity.Text);
 
 					Post(eDSPlugin.ObserverEvent.ETF_Close);
-					Pump(() => host.IsDisposed);
+					Answer.Pump(() => host.IsDisposed);
 					Assert.True(drive.IsDisposed);
 					Assert.True(host.IsDisposed);
 					Assert.Null(plugin.AppFuncBtns);
@@ -382,7 +372,7 @@ namespace Tests
 					host.Plugin.BarCloseHandler(host, EventArgs.Empty);
 					Post(eDSPlugin.ObserverEvent.Enable_Plugin);
 					eds.Set("HT_PSD_STATUS_CACHE", "2");
-					Pump(() => false, 1500);
+					Answer.Pump(() => false, 1500);
 					Assert.False(host.Plugin.Ready);
 					Assert.Equal("Personal Secure Drive closed", host.Plugin.Tooltip);
 				}
@@ -408,7 +398,7 @@ namespace Tests
 					error = false;
 					Answer.MessageBox("OK", text => error = text.Contains("language file"));
 					plugin.LaunchHelp();
-					Pump(() => false, 200);
+					Answer.Pump(() => false, 200);
 					Answer.Forget();
 				};
 				launch();
@@ -434,7 +424,7 @@ namespace Tests
 				{
 					UserControl page = host.Plugin.AppPage;
 					Win32PlatformInvoke.CloseETFWindow();
-					Pump(() => host.IsDisposed);
+					Answer.Pump(() => host.IsDisposed);
 					Assert.True(page.IsDisposed);
 					Assert.True(host.IsDisposed);
 				}

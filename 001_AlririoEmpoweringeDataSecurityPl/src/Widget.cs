@@ -9,6 +9,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 	public class Widget : BaseWidget
 	{
 		private Alririo.Empowering.Windows.Forms.Label lbPSDStatus;
+		private readonly PluginInformation Info = new PluginInformation();
 
 		public static Widget Create()
 		{
@@ -24,7 +25,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 			lbPSDStatus.ForeColor = Color.FromArgb(3, 62, 104);
 			lbPSDStatus.Name = "lbPSDStatus";
 			lbPSDStatus.TextAlign = ContentAlignment.MiddleCenter;
-			lbPSDStatus.Text = new PluginInformation().GetToolTip();
+			lbPSDStatus.Text = Info.GetToolTip();
 			Controls.Add(lbPSDStatus);
 			ClientSize = new Size(240, 60);
 			FormBorderStyle = FormBorderStyle.FixedToolWindow;
@@ -38,7 +39,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		{
 			if (eDSPlugin.ObserverEvent.EqualsMsg(Msg, eDSPlugin.ObserverEvent.PSD_Change))
 			{
-				lbPSDStatus.Text = new PluginInformation().GetToolTip();
+				lbPSDStatus.Text = Info.GetToolTip();
 				return true;
 			}
 			return false;

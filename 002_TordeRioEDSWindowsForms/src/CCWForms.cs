@@ -47,21 +47,16 @@ namespace TordeRio.EDS.Windows.Forms
 
 		/// <summary>
 		/// A message of the feature's section: its title is lb{szName}Title and its description
-		/// st{szName}, followed by the given strings.
+		/// st{szName}.
 		/// </summary>
-		private static MessageForm CreateMessage(string szName, string szSection, tagICONTYPE IconType, tagBUTTON Buttons, params string[] szAfter)
+		private static MessageForm CreateMessage(string szName, string szSection, tagICONTYPE IconType, tagBUTTON Buttons)
 		{
-			MessageForm form = new MessageForm(null, "lb" + szName + "Title", szSection, "st" + szName, szSection, IconType, Buttons);
-			foreach (string szText in szAfter)
-			{
-				form.AddDescriptionAfterString(szText);
-			}
-			return form;
+			return new MessageForm(null, "lb" + szName + "Title", szSection, "st" + szName, szSection, IconType, Buttons);
 		}
 
-		private static tagMESSAGE ShowMessage(string szName, string szSection, tagICONTYPE IconType, tagBUTTON Buttons, params string[] szAfter)
+		private static tagMESSAGE ShowFeatureMessage(string szName, string szSection, tagICONTYPE IconType, tagBUTTON Buttons)
 		{
-			return ShowModal(CreateMessage(szName, szSection, IconType, Buttons, szAfter), IntPtr.Zero);
+			return ShowModal(CreateMessage(szName, szSection, IconType, Buttons), IntPtr.Zero);
 		}
 
 		private static tagMESSAGE ShowDecryption(IntPtr Handle, string szCipher)
@@ -159,7 +154,7 @@ namespace TordeRio.EDS.Windows.Forms
 
 		public tagMESSAGE ShowRetryForm()
 		{
-			return ShowMessage("RetryForm", "COMMON", tagICONTYPE.WARNING, tagBUTTON.RETRY | tagBUTTON.CANCEL);
+			return ShowFeatureMessage("RetryForm", "COMMON", tagICONTYPE.WARNING, tagBUTTON.RETRY | tagBUTTON.CANCEL);
 		}
 
 		public tagMESSAGE ShowErrorMessageEX(IntPtr Handle, bool noFirstSetup, bool callSetup, string lbCaption, string errorMessage)
@@ -380,7 +375,7 @@ namespace TordeRio.EDS.Windows.Forms
 
 		public tagMESSAGE ShowFirstSetupSystemNoteForm()
 		{
-			return ShowMessage("FirstSetupSystemNoteForm", "eDSmanager", tagICONTYPE.INFO, tagBUTTON.NEXT | tagBUTTON.CANCEL);
+			return ShowFeatureMessage("FirstSetupSystemNoteForm", "eDSmanager", tagICONTYPE.INFO, tagBUTTON.NEXT | tagBUTTON.CANCEL);
 		}
 
 		public tagMESSAGE ShowFirstSetupInputForm()
@@ -395,14 +390,14 @@ namespace TordeRio.EDS.Windows.Forms
 
 		public tagMESSAGE ShowFirstSetupWelcomeForm()
 		{
-			return ShowMessage("FirstSetupWelcomeForm", "eDSmanager", tagICONTYPE.INFO, tagBUTTON.NEXT | tagBUTTON.CANCEL);
+			return ShowFeatureMessage("FirstSetupWelcomeForm", "eDSmanager", tagICONTYPE.INFO, tagBUTTON.NEXT | tagBUTTON.CANCEL);
 		}
 		#endregion
 
 		#region change supervisor password
 		public tagMESSAGE ShowChangeSupPswdCompleteForm()
 		{
-			return ShowMessage("ChangeSupPswdCompleteForm", "eDSmanager", tagICONTYPE.INFO, tagBUTTON.OK);
+			return ShowFeatureMessage("ChangeSupPswdCompleteForm", "eDSmanager", tagICONTYPE.INFO, tagBUTTON.OK);
 		}
 
 		public tagMESSAGE ShowChangeSupPswdInputForm()
@@ -496,7 +491,7 @@ namespace TordeRio.EDS.Windows.Forms
 		#region PSD
 		public tagMESSAGE ShowCreateNewPSDConfirmForm()
 		{
-			return ShowMessage("CreateNewPSDConfirmForm", "PSD", tagICONTYPE.PSD, tagBUTTON.YES | tagBUTTON.NO);
+			return ShowFeatureMessage("CreateNewPSDConfirmForm", "PSD", tagICONTYPE.PSD, tagBUTTON.YES | tagBUTTON.NO);
 		}
 
 		public tagMESSAGE CreatePSDProgressForm()
@@ -573,7 +568,7 @@ namespace TordeRio.EDS.Windows.Forms
 
 		public tagMESSAGE ShowPSDMessageForm()
 		{
-			return ShowMessage("PSDMessageForm", "PSD", tagICONTYPE.PSD, tagBUTTON.OK);
+			return ShowFeatureMessage("PSDMessageForm", "PSD", tagICONTYPE.PSD, tagBUTTON.OK);
 		}
 
 		public tagMESSAGE ShowPSDPwdInputForm()
@@ -610,7 +605,7 @@ namespace TordeRio.EDS.Windows.Forms
 
 		public tagMESSAGE ShowPSDRemoveConfirmForm()
 		{
-			return ShowMessage("PSDRemoveConfirmForm", "PSD", tagICONTYPE.PSD, tagBUTTON.YES | tagBUTTON.NO);
+			return ShowFeatureMessage("PSDRemoveConfirmForm", "PSD", tagICONTYPE.PSD, tagBUTTON.YES | tagBUTTON.NO);
 		}
 		#endregion
 
@@ -662,7 +657,7 @@ namespace TordeRio.EDS.Windows.Forms
 		/// <summary>YES is WithTPM, NO WithoutTPM.</summary>
 		public tagMESSAGE ShowTPMConfirmForm()
 		{
-			tagMESSAGE msg = ShowMessage("TPMConfirmForm", "TPM", tagICONTYPE.KEY, tagBUTTON.YES | tagBUTTON.NO | tagBUTTON.CANCEL);
+			tagMESSAGE msg = ShowFeatureMessage("TPMConfirmForm", "TPM", tagICONTYPE.KEY, tagBUTTON.YES | tagBUTTON.NO | tagBUTTON.CANCEL);
 			if (msg.ACTION == tagACTION.YES) msg.ACTION = tagACTION.WithTPM;
 			else if (msg.ACTION == tagACTION.NO) msg.ACTION = tagACTION.WithoutTPM;
 			return msg;

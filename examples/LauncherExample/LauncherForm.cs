@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using Alririo.Empowering.Framework.Interface;
@@ -37,7 +36,7 @@ namespace LauncherExample
 			page.Location = new Point(184, 56);
 			Controls.Add(page);
 			page.Disposed += delegate { if (!IsDisposed && !Disposing) Close(); };
-			foreach (Control button in (IEnumerable)plugin.AppFuncBtns ?? new ArrayList())
+			foreach (Control button in plugin.AppFuncBtns)
 				Bar.Controls.Add(button);
 
 			string[] commands = { "Show widget", "Hide widget", "Close widget", "Help" };
