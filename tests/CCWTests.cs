@@ -150,6 +150,8 @@ namespace Tests
 				ccw.CreatePSDProgressForm();
 				ccw.ShowPSDProgressForm();
 				ProgressForm psd = (ProgressForm)Application.OpenForms["ProgressForm"];
+				Assert.Equal("Personal Secure Drive", Text(psd, "lbPSDProgressFormTitle"));
+				Assert.False(Answer.Find<Control>(psd, "lbCancel").Visible);
 				ccw.SetPSDProgressFormPercentageTimer(10, 5, 8);
 				Assert.Equal("5%", Text(psd, "lbProcess"));
 				Answer.Pump(() => Text(psd, "lbProcess") == "8%");
@@ -204,6 +206,14 @@ namespace Tests
 				Assert.Equal(tagACTION.NEXT, ccw.ShowFirstSetupLicenceForm(licence).ACTION);
 				Click<ShowErrorMessage>("lbOK", f => Assert.Equal("The licence file cannot be found.", Text(f, "LabeltoWrite")));
 				Assert.Equal(tagACTION.CANCEL, ccw.ShowFirstSetupLicenceForm(licence + ".missing").ACTION);
+				// a licence of 80 lines scrolls, and the buttons stay on the screen
+				File.WriteAllLines(licence, System.Linq.Enumerable.Repeat("You may use this software on one computer.", 80));
+				Click<MessageForm>("lbNext", f =>
+				{
+					Assert.True(Answer.Find<TextBox>(f, "txtDescription").Visible);
+					Assert.InRange(f.Height, 0, Screen.PrimaryScreen.WorkingArea.Height);
+				});
+				Assert.Equal(tagACTION.NEXT, ccw.ShowFirstSetupLicenceForm(licence).ACTION);
 
 				Click<MessageForm>("lbCancel");
 				Assert.Equal(tagACTION.CANCEL, ccw.ShowFirstSetupSystemNoteForm().ACTION);
@@ -286,7 +296,7 @@ namespace Tests
 				Assert.Equal(tagACTION.OK, ccw.ShowChangeSupPswdRecoveryFileForm().ACTION);
 				ccw.CloseChangeSupPswdRecoveryFileForm();
 
-				Click<MessageForm>("lbOK");
+				Click<MessageForm>("lbOK", f => Assert.Equal("The supervisor password has been changed.", Text(f, "lbDescription")));
 				Assert.Equal(tagACTION.OK, ccw.ShowChangeSupPswdCompleteForm().ACTION);
 			}
 		}
@@ -312,7 +322,12 @@ namespace Tests
 				Click<MessageForm>("lbNo");
 				Assert.Equal(tagACTION.NO, ccw.ShowPSDRemoveConfirmForm().ACTION);
 
-				Answer.When<FingerPrintSetSuPswdForm>(f => { Type(f, "txtPassword", "supervisor"); Answer.Click(f, "lbOK"); });
+				Answer.When<FingerPrintSetSuPswdForm>(f =>
+				{
+					Assert.Equal("Enter the supervisor password:", Text(f, "lbEnterSuPswd"));
+					Type(f, "txtPassword", "supervisor");
+					Answer.Click(f, "lbOK");
+				});
 				Assert.Equal("supervisor", ccw.ShowPSDPwdInputForm().szCommand);
 			}
 		}

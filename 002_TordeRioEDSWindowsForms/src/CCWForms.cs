@@ -497,6 +497,7 @@ namespace TordeRio.EDS.Windows.Forms
 		public tagMESSAGE CreatePSDProgressForm()
 		{
 			m_PSDProgressForm = new ProgressForm(tagICONTYPE.PSD);
+			m_PSDProgressForm.SetCancelButtonDisable();
 			return Done();
 		}
 

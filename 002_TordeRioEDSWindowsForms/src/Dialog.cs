@@ -57,8 +57,7 @@ namespace TordeRio.EDS.Windows.Forms
 				// GetNextControl follows tab order and also steps into nested controls, so it is
 				// the walk that reaches a panel's children as well as the direct ones.
 				worCtl = wCtl.GetNextControl(worCtl,true);
-				// Matching is by exact runtime type name, so a subclass of a listed type is
-				// skipped.
+				// Matching is by exact runtime type name, so each subclass is listed by its own name.
 				string szClassType = worCtl.GetType().ToString();
 				/////////////////////////////////////
 				if(szClassType == "System.Windows.Forms.Panel")
@@ -87,6 +86,7 @@ namespace TordeRio.EDS.Windows.Forms
 					|| (szClassType == "Alririo.Empowering.Windows.Forms.CheckBox")
 					|| (szClassType == "System.Windows.Forms.LinkLabel")
 					|| (szClassType == "TordeRio.EDS.Windows.Forms.TruncateLabel")
+					|| (szClassType == "TordeRio.EDS.Windows.Forms.HT_Label")
 					|| (szClassType == "TordeRio.EDS.Windows.Forms.OptionPackWebSiteLinkLabel"))
 				{
 					// Controls named with the cntl prefix, or without a Tag, keep their designer

@@ -16,6 +16,7 @@ namespace TordeRio.EDS.Windows.Forms
 		private static readonly tagBUTTON[] m_Buttons = { tagBUTTON.CLOSE, tagBUTTON.OK, tagBUTTON.CANCEL, tagBUTTON.YES, tagBUTTON.NO, tagBUTTON.IGNORE, tagBUTTON.RETRY, tagBUTTON.NEXT, tagBUTTON.PREV, tagBUTTON.MORE };
 		private static readonly tagACTION[] m_Actions = { tagACTION.CLOSE, tagACTION.OK, tagACTION.CANCEL, tagACTION.YES, tagACTION.NO, tagACTION.IGNORE, tagACTION.RETRY, tagACTION.NEXT, tagACTION.PREV, tagACTION.MORE };
 		private static readonly string[] m_ButtonNames = { "lbClose", "lbOK", "lbCancel", "lbYes", "lbNo", "lbIgnore", "lbRetry", "lbNext", "lbPrev", "lbMore" };
+		private const int m_MAX_DESCRIPTION_HEIGHT = 300;
 		private static readonly string[] m_ButtonTexts = { "Close", "OK", "Cancel", "Yes", "No", "Ignore", "Retry", "Next", "Previous", "More" };
 
 		private PictureBox picICON;
@@ -121,12 +122,28 @@ namespace TordeRio.EDS.Windows.Forms
 
 		/// <summary>
 		/// Once the texts are in, the form takes the description's height and the buttons line up
-		/// at the bottom right.
+		/// at the bottom right; a description taller than m_MAX_DESCRIPTION_HEIGHT scrolls in a
+		/// read-only box instead.
 		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);
-			int nBottom = Math.Max(picICON.Bottom, lbDescription.Bottom) + 20;
+			Control description = lbDescription;
+			if (lbDescription.Height > m_MAX_DESCRIPTION_HEIGHT)
+			{
+				TextBox box = new TextBox();
+				box.Bounds = new Rectangle(lbDescription.Left, lbDescription.Top, lbDescription.Width, m_MAX_DESCRIPTION_HEIGHT);
+				box.Font = lbDescription.Font;
+				box.Multiline = true;
+				box.Name = "txtDescription";
+				box.ReadOnly = true;
+				box.ScrollBars = ScrollBars.Vertical;
+				box.Text = lbDescription.Text.Replace("\r\n", "\n").Replace("\n", "\r\n");
+				lbDescription.Visible = false;
+				Controls.Add(box);
+				description = box;
+			}
+			int nBottom = Math.Max(picICON.Bottom, description.Bottom) + 20;
 			ClientSize = new Size(ClientSize.Width, nBottom + 46);
 			int nRight = ClientSize.Width - 18;
 			for (int i = m_ButtonControls.Length - 1; i >= 0; i--)

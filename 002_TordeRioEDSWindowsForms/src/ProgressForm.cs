@@ -162,6 +162,12 @@ namespace TordeRio.EDS.Windows.Forms
             // Renaming the title label changes which key it resolves to, giving encrypt or decrypt
             // title text.
             this.lbTitle.Name = (IconType == tagICONTYPE.ENCRYPT) ? "lbEnc" : "lbDec";
+            if (IconType == tagICONTYPE.PSD)
+            {
+                this.picICON.Image = Resources.psd;
+                this.lbTitle.Name = "lbPSDProgressFormTitle";
+                this.lbTitle.Tag = "PSD";
+            }
         }
 
         private void lbCANCEL_Click(object sender, EventArgs e)
