@@ -156,7 +156,7 @@ namespace Tests
 			}
 		}
 
-		// P3: capacity and timeout; Apply stores and tells the loader; out of range is refused; leaving with edits asks.
+		// P3: the timeout is stored at once; Apply stores the capacity and tells the loader; out of range is refused; leaving with edits asks.
 		[Fact]
 		public void DriveTabAppliesCheckedSettings()
 		{
@@ -172,12 +172,13 @@ namespace Tests
 					Assert.Equal(10, Find<NumericUpDown>(drive, "nudTimeOut").Value);
 					Assert.False(drive.lbApply.Enabled);
 
-					drive.txtbxCapacity.Text = "200";
 					Find<NumericUpDown>(drive, "nudTimeOut").Value = 15;
+					Assert.Equal("15", eds.Get("HT_PSD_TIMEOUT"));
+					Assert.False(drive.lbApply.Enabled);
+					drive.txtbxCapacity.Text = "200";
 					Assert.True(drive.lbApply.Enabled);
 					drive.lbApply.PerformClick();
 					Assert.Equal("200", eds.Get("HT_PSD_CAPACITY"));
-					Assert.Equal("15", eds.Get("HT_PSD_TIMEOUT"));
 					Answer.Pump(() => loader.Messages.Count > 0);
 					Assert.Equal(new[] { 0x79 }, loader.Messages);
 					Assert.False(drive.lbApply.Enabled);

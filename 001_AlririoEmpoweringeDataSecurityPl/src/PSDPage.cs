@@ -6,7 +6,8 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 {
 	/// <summary>
 	/// The drive tab: the Personal Secure Drive's capacity and auto-close timeout, its used space,
-	/// and Apply, enabled while a value differs from the stored one.
+	/// and Apply, enabled while the capacity differs from the stored one; the timeout is stored as
+	/// soon as it changes.
 	/// </summary>
 	public class PSDPage : Alririo.Empowering.Windows.Forms.UserControl
 	{
@@ -106,7 +107,11 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 
 		private void Value_Changed(object sender, EventArgs e)
 		{
-			lbApply.Enabled = IsConfigChanged(true, true);
+			if (sender == nudTimeOut && IsConfigChanged(false, true))
+			{
+				PSDInfo.TimeOut = (int)nudTimeOut.Value;
+			}
+			lbApply.Enabled = IsConfigChanged(true, false);
 		}
 
 		private void lbApply_Click(object sender, EventArgs e)
