@@ -13,10 +13,10 @@ namespace TordeRio.EDS.Windows.Forms
 	/// </summary>
 	public class MessageForm : Dialog
 	{
+		private const int m_MAX_DESCRIPTION_HEIGHT = 300;
 		private static readonly tagBUTTON[] m_Buttons = { tagBUTTON.CLOSE, tagBUTTON.OK, tagBUTTON.CANCEL, tagBUTTON.YES, tagBUTTON.NO, tagBUTTON.IGNORE, tagBUTTON.RETRY, tagBUTTON.NEXT, tagBUTTON.PREV, tagBUTTON.MORE };
 		private static readonly tagACTION[] m_Actions = { tagACTION.CLOSE, tagACTION.OK, tagACTION.CANCEL, tagACTION.YES, tagACTION.NO, tagACTION.IGNORE, tagACTION.RETRY, tagACTION.NEXT, tagACTION.PREV, tagACTION.MORE };
 		private static readonly string[] m_ButtonNames = { "lbClose", "lbOK", "lbCancel", "lbYes", "lbNo", "lbIgnore", "lbRetry", "lbNext", "lbPrev", "lbMore" };
-		private const int m_MAX_DESCRIPTION_HEIGHT = 300;
 		private static readonly string[] m_ButtonTexts = { "Close", "OK", "Cancel", "Yes", "No", "Ignore", "Retry", "Next", "Previous", "More" };
 
 		private PictureBox picICON;
