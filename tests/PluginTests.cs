@@ -127,6 +127,24 @@ namespace Tests
 				{
 					Close(host);
 				}
+
+				// a group box's children do not use up the walk: the control after it gets its text too
+				foreach (Action<Control> load in new Action<Control>[] { eDSEnvironment.LoadINI, IniFile.LoadFormUI })
+				{
+					using (Form form = new Form())
+					{
+						GroupBox box = new GroupBox();
+						box.Controls.Add(new Label());
+						box.Controls.Add(new Label());
+						Label after = new Label();
+						after.Name = "lbApply";
+						after.Tag = "eDSmanager";
+						form.Controls.Add(box);
+						form.Controls.Add(after);
+						load(form);
+						Assert.Equal("Apply", after.Text);
+					}
+				}
 			}
 		}
 
@@ -253,6 +271,15 @@ namespace Tests
 					Answer.MessageBox("OK", text => Assert.Equal("An eDataSecurity program could not be run or read.", text));
 					Click(Find<Control>(host, "lbRecoveryFile"));
 					Answer.Pump(() => false, 300);
+					Assert.False(host.IsDisposed);
+
+					// a program that cannot be started: the user is told why, and the host stays
+					File.WriteAllText(Path.Combine(eds.Home, "eDSrf.exe"), "");
+					string said = null;
+					Answer.MessageBox("OK", text => said = text);
+					Click(Find<Control>(host, "lbRecoveryFile"));
+					Answer.Pump(() => said != null, 1000);
+					Assert.Equal("An eDataSecurity program could not be run or read. (5)", said);
 					Assert.False(host.IsDisposed);
 				}
 				finally

@@ -54,11 +54,12 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
         {
 			try
 			{
-	            // If Start throws, the exception is swallowed here and CloseETFWindow is skipped.
+	            // If Start throws, the user is told why and the host window stays open.
 	            Run_eDS_Ap("eDScsp.exe", "eDataSecurity");
 			}
-			catch (System.ComponentModel.Win32Exception)
+			catch (System.ComponentModel.Win32Exception ex)
 			{
+				PluginException.ShowErrMsg(this.Handle, 4, (uint)ex.NativeErrorCode);
 			}
         }
 
@@ -68,8 +69,9 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 			{
 	            Run_eDS_Ap("eDSrf.exe", "eDataSecurity");
 			}
-			catch (System.ComponentModel.Win32Exception)
+			catch (System.ComponentModel.Win32Exception ex)
 			{
+				PluginException.ShowErrMsg(this.Handle, 4, (uint)ex.NativeErrorCode);
 			}
         }
 		private void Run_eDS_Ap(string ApFileName, string Arguments)
@@ -96,6 +98,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 			{
 				PluginException.ShowErrMsg(this.Handle, 0, 0u);
 			}
+			_Proc.Dispose();
 			// This runs even when Start returns false.
 			Win32PlatformInvoke.CloseETFWindow();
 		}
@@ -104,6 +107,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
         {
             AboutForm _AboutForm = new AboutForm();
             _AboutForm.ShowDialog(this);
+            _AboutForm.Dispose();
         }
 
         private void lbChangeSuPswd_MouseHover(object sender, EventArgs e)

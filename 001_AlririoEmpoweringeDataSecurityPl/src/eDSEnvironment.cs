@@ -319,18 +319,18 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 			Control control2 = _ctl;
 			for (int i = 0; i < control.Controls.Count; i++)
 			{
-				// GetNextControl with the forward flag descends into children, so a panel's
-				// children are reached here as well as through recursion.
+				// GetNextControl with the forward flag descends into children, so a control with
+				// children is walked through recursion, which then hands back where to go on.
 				control2 = control.GetNextControl(control2, true);
 				// Exact type-name matching excludes subclasses of these types.
-				if (control2.GetType().ToString().Equals("System.Windows.Forms.Panel"))
+				if (control2.GetType().ToString().Equals("System.Windows.Forms.Panel") || control2.Controls.Count > 0)
 				{
 					if (!RecursionLanguage(control2, ref INIReadFailed))
 					{
 						return false;
 					}
-					// Continues from the last control the nested call visited, so the panel's
-					// children are not walked twice.
+					// Continues from the last control the nested call visited, so its children
+					// are not walked twice.
 					control2 = m_TempCtl;
 				}
 				else if (control2.GetType().ToString().Equals("Alririo.Empowering.Windows.Forms.Button") || control2.GetType().ToString().Equals("Alririo.Empowering.Windows.Forms.Label") || control2.GetType().ToString().Equals("Alririo.Empowering.Windows.Forms.RadioButton") || control2.GetType().ToString().Equals("System.Windows.Forms.ColumnHeader") || control2.GetType().ToString().Equals("System.Windows.Forms.Button") || control2.GetType().ToString().Equals("System.Windows.Forms.Label") || control2.GetType().ToString().Equals("System.Windows.Forms.RadioButton") || control2.GetType().ToString().Equals("System.Windows.Forms.LinkLabel") || control2.GetType().ToString().Equals("System.Windows.Forms.CheckBox"))

@@ -34,13 +34,14 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		/// </summary>
 		public eDSPlugin()
 		{
-            // Guest accounts get no monitor and no message filter. PSD and PluginInfo stay null.
+			PluginInfo = new PluginInformation();
+            // Guest accounts get no monitor and no message filter. PSD stays null, and the launcher
+            // still reads the plug-in's facts from PluginInfo.
             if (System.Security.Principal.WindowsIdentity.GetCurrent().IsGuest)
             {
                 return;
             }
 			PSD = PersonalSecureDisk.Instance;
-			PluginInfo = new PluginInformation();
             if ((PSD == null) || (PluginInfo == null))
             {
                 PluginException.ShowErrMsg(IntPtr.Zero, 0, (uint)PluginException.ERR_IDX.PG_UNKNOW_ERROR);
@@ -279,8 +280,8 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
         #region Tooltip manager
         /// <summary>
         /// Compares against the Tooltip property, so a failed read compares against the fallback
-        /// text. tmp1 is not re-read after the sleep. The second update fires only if
-        /// PluginInfo.Tooltip changed during the wait, and it writes back the earlier value.
+        /// text. The status is read again after the sleep, and the second update fires only if
+        /// it changed during the wait.
         /// </summary>
         private void UpdateToolTip()
         {
@@ -294,6 +295,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 
             // To fix the race condition with PSD's error msg update time (we block PSD - sleep for a while)
             System.Threading.Thread.Sleep(500);
+            tmp1 = PluginInfo.GetToolTip();
             if (tmp1 != Tooltip)  // if tooltip if changed again -> update
             {
                 PluginInfo.Tooltip = tmp1;

@@ -126,9 +126,9 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
         }
 
         /// <summary>
-        /// Makes Controls.Count steps of GetNextControl starting from _ctl. A Panel is walked by a
-        /// recursive call, and m_TempCtl then holds the last control that call visited, so the
-        /// outer walk resumes after the panel's contents.
+        /// Makes Controls.Count steps of GetNextControl starting from _ctl. A Panel, or any other
+        /// control with children, is walked by a recursive call, and m_TempCtl then holds the last
+        /// control that call visited, so the outer walk resumes after its contents.
         /// </summary>
         private static bool RecursionLanguage(Control _ctl ,ref Boolean INIReadFailed)
         {
@@ -142,7 +142,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
                 // Types are matched by exact full name. A subclass of a listed control is
                 // translated only if it lives in the Plugin namespace.
                 string names = TempCurrent.GetType().ToString();
-                if (names == "System.Windows.Forms.Panel")
+                if (names == "System.Windows.Forms.Panel" || TempCurrent.Controls.Count > 0)
                 {
                     if (!RecursionLanguage(TempCurrent,ref INIReadFailed))
                     {
