@@ -99,7 +99,11 @@ namespace Tests
 		{
 			using (Installation eds = new Installation())
 			{
-				Click<ShowErrorMessage>("lbOK", f => Assert.Equal("Disk full", Text(f, "LabeltoWrite")));
+				Click<ShowErrorMessage>("lbOK", f =>
+				{
+					Assert.Equal("Caption", Text(f, "lbError"));
+					Assert.Equal("Disk full", Text(f, "LabeltoWrite"));
+				});
 				Assert.Equal(tagACTION.OK, ccw.ShowErrorMessageEX(IntPtr.Zero, false, false, "Caption", "Disk full").ACTION);
 
 				Click<ShowErrorMessage>("lbOK", f => Assert.Equal("Next", Text(f, "lbOK")));
@@ -365,14 +369,19 @@ namespace Tests
 						Click<MessageForm>("lbOK", m => refusals.Add(Text(m, "lbDescription")));
 						Answer.Click(f, "lbSubmit");
 					}
-					Type(f, "txtMail", "user@mail.org");
-					Type(f, "txtMailConfirm", "user@mail.org");
+					// a top-level domain of more than four letters is valid
+					Type(f, "txtMail", "user@mail.example");
+					Type(f, "txtMailConfirm", "user@mail.example");
+					Click<MessageForm>("lbOK", m => refusals.Add(Text(m, "lbDescription")));
 					Answer.Click(f, "lbSubmit");
+					if (f.Visible)
+						Answer.Click(f, "lbCancel");
 				});
 				tagMESSAGE msg = ccw.ShowMailCollectForm(IntPtr.Zero);
 				Assert.Equal(new[] { "The mail address must not be empty.", "The mail address and its confirmation differ.", "Please enter a valid mail address." }, refusals);
 				Assert.Equal(tagACTION.SUBMIT, msg.ACTION);
-				Assert.Equal("user@mail.org", msg.szCommand);
+				Assert.Equal("user@mail.example", msg.szCommand);
+				Answer.Forget();
 				Click<MessageForm>("lbOK");
 				Assert.Equal(tagACTION.OK, ccw.ShowMailCompleteForm(IntPtr.Zero).ACTION);
 			}

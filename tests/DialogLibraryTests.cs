@@ -100,12 +100,26 @@ namespace Tests
 			}
 		}
 
-		// Dialog: a text missing in both languages shows the reinstall notice and the dialog ends with TERMINATE.
+		// Dialog: a group box's children do not end the language walk early; a text missing in both
+		// languages shows the reinstall notice and the dialog ends with TERMINATE.
 		[Fact]
 		public void MissingTextTerminatesTheDialogAfterTheReinstallNotice()
 		{
 			using (Installation eds = new Installation())
 			{
+				Dialog dialog = new Dialog();
+				GroupBox box = new GroupBox();
+				box.Controls.Add(new Label());
+				box.Controls.Add(new Label());
+				Label after = new Label();
+				after.Name = "lbOK";
+				after.Tag = "COMMON";
+				dialog.Controls.Add(box);
+				dialog.Controls.Add(after);
+				dialog.Show();
+				Assert.Equal("OK", after.Text);
+				dialog.Close();
+
 				string english = Path.Combine(eds.Home, "lang", "eDS_EN.ini");
 				File.WriteAllText(english, File.ReadAllText(english).Replace("lbInitFnsh=", "removed="));
 				string notice = null;

@@ -47,6 +47,7 @@ namespace TordeRio.EDS.Windows.Forms
 			MessageForm msg = new MessageForm(null, "lbError", null, szDescriptionKey, null, tagICONTYPE.ERROR, tagBUTTON.OK);
 			msg.SetHelpTopic(szHelpTopic);
 			msg.ShowDialog();
+			msg.Dispose();
 			return false;
 		}
 	}

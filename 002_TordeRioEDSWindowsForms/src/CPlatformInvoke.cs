@@ -76,6 +76,7 @@ namespace TordeRio.EDS.Windows.Forms
 			}
 			ShowErrorMessage form = new ShowErrorMessage(false, false, "", szMessage);
 			form.ShowDialog(NativeWindow.FromHandle(hWnd));
+			form.Dispose();
 		}
 	}
 }

@@ -60,6 +60,7 @@ namespace TordeRio.EDS.Windows.Forms
         private void ChangeSupPswdErrorFileListForm_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             OpenOnlineHelp(@"html\eDSmanager.htm#FailUpd");
+            e.Cancel = true;
         }
 
         protected override void Dispose(bool disposing)

@@ -20,6 +20,7 @@ namespace TordeRio.EDS.Windows.Forms
 					: new MessageForm(null, "err_title", "ERROR", "err_0004", "ERROR", tagICONTYPE.ERROR, tagBUTTON.OK);
 				msg.SetHelpTopic(m_szOnlineHelpTopic);
 				msg.ShowDialog(this);
+				msg.Dispose();
 				txtCurrentPassword.Text = "";
 				return false;
 			}

@@ -58,6 +58,7 @@ namespace TordeRio.EDS.Windows.Forms
         private void ChangeSupPswdRecoveryFileForm_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             OpenOnlineHelp("html\\eDSmanager.htm#ReUp");
+            e.Cancel = true;
         }
 
      }

@@ -54,13 +54,13 @@ namespace TordeRio.EDS.Windows.Forms
 
 			for(int i = 0; i < wCtl.Controls.Count; i++)
 			{
-				// GetNextControl follows tab order and also steps into nested controls, so it is
-				// the walk that reaches a panel's children as well as the direct ones.
+				// GetNextControl follows tab order and also steps into nested controls, so a control
+				// with children is walked by the recursion, which hands back where to go on.
 				worCtl = wCtl.GetNextControl(worCtl,true);
 				// Matching is by exact runtime type name, so each subclass is listed by its own name.
 				string szClassType = worCtl.GetType().ToString();
 				/////////////////////////////////////
-				if(szClassType == "System.Windows.Forms.Panel")
+				if(szClassType == "System.Windows.Forms.Panel" || worCtl.Controls.Count > 0)
 				{
 					if(false == RecursionLanguage(ini,worCtl))
 					{
@@ -68,8 +68,8 @@ namespace TordeRio.EDS.Windows.Forms
 					}
 					else
 					{
-						// Resume after the last control the nested call visited, so the panel's
-						// children are not visited a second time by this loop.
+						// Resume after the last control the nested call visited, so its children
+						// are not visited a second time by this loop.
 						worCtl = m_TempCtl;
 					}
 				}

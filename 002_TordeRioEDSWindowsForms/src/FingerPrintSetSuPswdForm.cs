@@ -273,6 +273,7 @@ namespace TordeRio.EDS.Windows.Forms
 					msg = new MessageForm(null, null, null, "lbPswdWrong", null, tagICONTYPE.ERROR, tagBUTTON.OK);
 					msg.SetHelpTopic("html\\PSD.htm#SpPswdInc");	
 					msg.ShowDialog(this);
+					msg.Dispose();
 					txtPassword.Text = "";
 				
 					return false;
@@ -282,6 +283,7 @@ namespace TordeRio.EDS.Windows.Forms
 					msg = new MessageForm(null, "err_title", "ERROR", "err_0004", "ERROR", tagICONTYPE.ERROR, tagBUTTON.OK);
 					msg.SetHelpTopic("html\\PSD.htm#SpPswdInc");	
 					msg.ShowDialog(this);
+					msg.Dispose();
 					
 					txtPassword.Text = "";
 				

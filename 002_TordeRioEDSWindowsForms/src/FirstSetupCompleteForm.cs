@@ -161,6 +161,7 @@ namespace TordeRio.EDS.Windows.Forms
         	// Fixed help page and anchor. This form does not use m_szOnlineHelpTopic the way
         	// MailCollectForm does.
         	OpenOnlineHelp(@"html\eDSmanager.htm#EDSActivated");
+        	e.Cancel = true;
         }
     }
 }

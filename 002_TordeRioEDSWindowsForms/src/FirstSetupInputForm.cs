@@ -95,7 +95,7 @@ namespace TordeRio.EDS.Windows.Forms
 			ClientSize = new Size(436, m_nTop + 66);
 			Name = GetType().Name;
 			SetHelpTopic("html\\eDSmanager.htm#SpPswd");
-			HelpButtonClicked += delegate { OpenOnlineHelp(m_szOnlineHelpTopic); };
+			HelpButtonClicked += delegate(object sender, System.ComponentModel.CancelEventArgs e) { OpenOnlineHelp(m_szOnlineHelpTopic); e.Cancel = true; };
 			ResumeLayout(false);
 		}
 

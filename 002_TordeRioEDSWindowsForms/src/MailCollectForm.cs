@@ -226,6 +226,7 @@ namespace TordeRio.EDS.Windows.Forms
                 MailAdressEmpty.AddDescriptionAfterINIString("lbMailAddressEmpty");//email address should not be empty
                 MailAdressEmpty.TopMost = true;
                 MailAdressEmpty.ShowDialog();
+                MailAdressEmpty.Dispose();
                 txtMail.Text = txtMailConfirm.Text = "";
                 txtMail.Focus();
                 return;
@@ -244,6 +245,7 @@ namespace TordeRio.EDS.Windows.Forms
                 MailMismatchForm.AddDescriptionAfterINIString("lbMailMismatch");//email address should ben same to confirmation email address
                 MailMismatchForm.TopMost = true;
                 MailMismatchForm.ShowDialog();
+                MailMismatchForm.Dispose();
                 txtMail.Text = txtMailConfirm.Text = "";
                 txtMail.Focus();
                 return;
@@ -262,6 +264,7 @@ namespace TordeRio.EDS.Windows.Forms
                 MailFormatWrongForm.AddDescriptionAfterINIString("lbInvalidMail");//enter a valid email address
                 MailFormatWrongForm.TopMost = true;
                 MailFormatWrongForm.ShowDialog();
+                MailFormatWrongForm.Dispose();
                 txtMail.Text = txtMailConfirm.Text = "";
                 txtMail.Focus();
                 return;                
@@ -274,7 +277,7 @@ namespace TordeRio.EDS.Windows.Forms
         bool IsValidEmail(string MailAddress)
         {
             //Validation for E-Mail Address
-            string patt = @"^([\w-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$";
+            string patt = @"^([\w-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,}|[0-9]{1,3})(\]?)$";
             bool validEmail = System.Text.RegularExpressions.Regex.IsMatch(MailAddress, patt);
             return validEmail;
         }
@@ -286,6 +289,7 @@ namespace TordeRio.EDS.Windows.Forms
 			// The help topic comes from m_szOnlineHelpTopic on the base dialog, not from a fixed
 			// page.
 			OpenOnlineHelp(m_szOnlineHelpTopic);
+			e.Cancel = true;
 		}
         #endregion
     }

@@ -159,6 +159,7 @@ namespace TordeRio.EDS.Windows.Forms
 		private void MessageForm_HelpButtonClicked(object sender, CancelEventArgs e)
 		{
 			OpenOnlineHelp(m_szOnlineHelpTopic);
+			e.Cancel = true;
 		}
 
 		public void SetTitleString(string szTitle)

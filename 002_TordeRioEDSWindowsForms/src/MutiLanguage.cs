@@ -125,6 +125,7 @@ namespace TordeRio.EDS.Windows.Forms
                 // a translated caption such as "Tamam" or "Aceptar".
                 MessageForm.SetButtonText(1, ButtonText); //OK Button for turkey / greek / russian/......
                 MessageForm.ShowDialog();
+                MessageForm.Dispose();
                 // The box carries only the OK button, so any way of closing it is reported as OK.
                 ResultForm.ACTION = tagACTION.OK;
             }

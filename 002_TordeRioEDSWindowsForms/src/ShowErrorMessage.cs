@@ -88,12 +88,16 @@ namespace TordeRio.EDS.Windows.Forms
             CReadINI ini = new CReadINI();
             string str = "";
             // The localized title is tried first, and the English entry is used when it is empty.
+            // A caption the caller passed stays.
             str = ini.iniReadVal("ERROR", "err_title_info");
             if (str == "")
             {
                 str = ini.iniReadENVal("ERROR", "err_title_info");
             }
-            this.lbError.Text = str;
+            if (base.m_bLoadVal || this.lbError.Text == "")
+            {
+                this.lbError.Text = str;
+            }
             this.lbOK.Text = this.m_bRunFSU ? ini.iniReadVal("lbNext") : ini.iniReadVal("lbOK");
             // The dialog stays on top unless setup is about to run, so the setup window can appear
             // above it.
@@ -107,6 +111,7 @@ namespace TordeRio.EDS.Windows.Forms
         private void ShowErrorMessage_HelpButtonClicked(object sender, CancelEventArgs e)
         {
             base.OpenOnlineHelp(base.m_szOnlineHelpTopic);
+            e.Cancel = true;
         }
 
         protected override void Dispose(bool disposing)

@@ -106,6 +106,7 @@ namespace TordeRio.EDS.Windows.Forms
         {
             // The help button opens the TPMBackup anchor of the manager help page.
             base.OpenOnlineHelp(@"html\eDSmanager.htm#TPMBackup");
+            e.Cancel = true;
         }
     }
 }

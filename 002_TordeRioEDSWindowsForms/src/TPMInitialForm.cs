@@ -55,6 +55,7 @@ namespace TordeRio.EDS.Windows.Forms
         private void TPMInitialForm_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)
         {
             OpenOnlineHelp(m_szOnlineHelpTopic);
+            e.Cancel = true;
         }
 
         protected override void Dispose(bool disposing)
