@@ -22,13 +22,18 @@ namespace Tests
 			return bitmap;
 		}
 
-		// W1: the sliced face with centred text, the hovered face under the mouse, the minimum size, the rounded corners.
+		// W1: the sliced face with centred text, the hovered face under the mouse, the minimum size, the rounded corners;
+		// the mouse and resize events still reach their handlers.
 		[Fact]
 		public void PaintsSlicesTextAndHoverWithinItsMinimumRoundedShape()
 		{
 			using (Form form = new Form())
 			{
 				WidgetButton.WidgetButton button = new WidgetButton.WidgetButton();
+				int entered = 0, left = 0, resized = 0;
+				button.MouseEnter += delegate { entered++; };
+				button.MouseLeave += delegate { left++; };
+				button.Resize += delegate { resized++; };
 				button.Text = "OK";
 				button.Size = new Size(120, 26);
 				form.Controls.Add(button);
@@ -52,6 +57,9 @@ namespace Tests
 				Assert.NotEqual(face, hovered);
 				Raise(button, "OnMouseLeave");
 				Assert.Equal(face, Paint(button).GetPixel(2, 2));
+				Assert.Equal(1, entered);
+				Assert.Equal(1, left);
+				Assert.NotEqual(0, resized);
 
 			}
 

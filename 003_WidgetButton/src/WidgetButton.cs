@@ -23,8 +23,8 @@ namespace WidgetButton
 		private SizeF measureString(string t)
 		{
 			using (System.Drawing.Graphics g = CreateGraphics())
+			using (StringFormat f = new StringFormat())
 			{
-				StringFormat f = new StringFormat();
 				f.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
 				return g.MeasureString(t, Font, 500, f);
 			}
@@ -133,9 +133,10 @@ namespace WidgetButton
 			f.FormatFlags = StringFormatFlags.NoWrap;
 			e.Graphics.DrawString(Text, Font, txtBrush, r, f);
 			
-			// dispose of the brushes
+			// dispose of the brushes and the format
 			middleTB.Dispose();
 			txtBrush.Dispose();
+			f.Dispose();
 		}
 		
 		/// <summary>
@@ -166,23 +167,27 @@ namespace WidgetButton
 			
 			Refresh();
 			RecreateHandle();
+			base.OnSizeChanged(e);
 		}
 		
 		protected override void OnMove(EventArgs e)
 		{
 			RecreateHandle();
+			base.OnMove(e);
 		}
 		
 		protected override void OnMouseEnter(EventArgs e)
 		{
 			btnState = BtnState.Hovered;
 			Refresh();
+			base.OnMouseEnter(e);
 		}
 		
 		protected override void OnMouseLeave(EventArgs e)
 		{
 			btnState = BtnState.Normal;
 			Refresh();
+			base.OnMouseLeave(e);
 		}
 		#endregion
 	}
