@@ -101,13 +101,11 @@ namespace WidgetButton
 			e.Graphics.DrawImage(imgL, 0, 0, imgL.Width, imgL.Height);
 			
 			// draw middle
-			Rectangle r = Rectangle.Empty;
-			TextureBrush middleTB = null;
 			// The middle strip spans whatever the two end slices leave. OnSizeChanged keeps Width
 			// at least the sum of the normal end slices, so this width is not negative for those
 			// slices.
-			r = new Rectangle(imgL.Width, 0, Width - imgL.Width - imgR.Width, imgM.Height);
-			middleTB = new TextureBrush(imgM, WrapMode.Tile);
+			Rectangle r = new Rectangle(imgL.Width, 0, Width - imgL.Width - imgR.Width, imgM.Height);
+			TextureBrush middleTB = new TextureBrush(imgM, WrapMode.Tile);
 			// Moves the tile origin to the strip's left edge so the pattern starts whole there
 			// instead of at the control's origin.
 			middleTB.TranslateTransform(r.X, r.Y);
@@ -117,8 +115,7 @@ namespace WidgetButton
 			e.Graphics.DrawImage(imgR, Width - imgR.Width, 0, imgR.Width, imgR.Height);
 			
 			// center the text ourselfes
-			SizeF t;
-			t = measureString(Text);
+			SizeF t = measureString(Text);
 			r.Width = (int)Math.Round(t.Width);
 			// Text wider than the button is clipped to the button width; the EllipsisCharacter
 			// trimming below then shortens it.
@@ -151,7 +148,7 @@ namespace WidgetButton
 			
 			// make the button rounded
 			if (Region != null) {Region.Dispose(); Region = null;}
-			if (Region == null && Region == null)
+			if (Region == null)
 			{
 				// Starts from the full client rectangle and cuts single pixels from each corner to
 				// round it. The left corners lose three pixels and the right corners lose one.
