@@ -21,29 +21,29 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
         /// </summary>
         public bool GetDiskLetter(ref System.Collections.Specialized.StringCollection sc)
         {
-            PersonalSecureDisk psi = PersonalSecureDisk.Instance;
-            if (psi == null)
+            PersonalSecureDisk psd = PersonalSecureDisk.Instance;
+            if (psd == null)
             {
                 return false;
             }
 
             try
             {
-                System.IO.DriveInfo[] drivesToBeExclude = System.IO.DriveInfo.GetDrives();
-                if (drivesToBeExclude.Length > 0)
+                System.IO.DriveInfo[] drives = System.IO.DriveInfo.GetDrives();
+                if (drives.Length > 0)
                 {
                     sc.Clear();
-                    foreach (System.IO.DriveInfo drive in drivesToBeExclude)
+                    foreach (System.IO.DriveInfo drive in drives)
                     {
-                        if ((drive.IsReady) && (drive.Name != psi.DiskLetter) &&
+                        if ((drive.IsReady) && (drive.Name != psd.DiskLetter) &&
                             (drive.DriveType == System.IO.DriveType.Fixed))
                         {
                             char driveLetter = drive.Name[0];
-                            // tmp starts at 0 and the native return value is ignored, so a drive
+                            // isUSB starts at 0 and the native return value is ignored, so a drive
                             // the check leaves unset is listed as non-USB.
-                            uint tmp = 0x00;
-                            isUSBFixHardDisk(driveLetter, ref tmp);
-                            if (tmp != 1)
+                            uint isUSB = 0x00;
+                            isUSBFixHardDisk(driveLetter, ref isUSB);
+                            if (isUSB != 1)
                             {
                                 sc.Add(drive.Name);
                             }

@@ -144,22 +144,20 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 			{
 				Win32PlatformInvoke.CloseETFWindow();
 			}
-			StringBuilder itemValue = new StringBuilder(1280);
+			StringBuilder itemValue = new StringBuilder(MAX_ITEM_VALUE_LEN);
 			// itemValueLen is passed by reference and is not reset before the second read, so the
 			// second read gets whatever length the first read left.
-			int itemValueLen = 1280;
-			eDSEnvironment.HT_ReadINIFileW(24u, itemValue, ref itemValueLen);
-			string text = itemValue.ToString();
+			int itemValueLen = MAX_ITEM_VALUE_LEN;
+			eDSEnvironment.HT_ReadINIFileW(HT_PSD_TIMEOUT, itemValue, ref itemValueLen);
 			// Empty values leave the earlier cached value in place. A non-numeric value makes
 			// Convert.ToInt32 throw.
-			if (text.Length != 0)
+			if (itemValue.Length != 0)
 			{
 				timeOut = Convert.ToInt32(itemValue.ToString());
 			}
-			itemValue = new StringBuilder(1280);
-			eDSEnvironment.HT_ReadINIFileW(25u, itemValue, ref itemValueLen);
-			string text2 = itemValue.ToString();
-			if (text2.Length != 0)
+			itemValue = new StringBuilder(MAX_ITEM_VALUE_LEN);
+			eDSEnvironment.HT_ReadINIFileW(HT_PSD_LETTER, itemValue, ref itemValueLen);
+			if (itemValue.Length != 0)
 			{
 				// A stored letter "E" becomes "E:\".
 				driveLetter = itemValue.ToString() + ":\\";
@@ -182,14 +180,13 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 			{
 				status = Convert.ToInt32(ItemValue);
 			}
-			itemValue = new StringBuilder(1280);
+			itemValue = new StringBuilder(MAX_ITEM_VALUE_LEN);
 			eDSEnvironment.HT_GetPSDDiskFilePathW(itemValue);
 			if (itemValue.Length > 0)
 			{
-				string text3 = itemValue.ToString();
 				// Keeps the drive root of the file path, for example "D:\" from "D:\dir\file".
 				// This assumes the path is at least 3 characters long.
-				fileLocationDeviceName = text3.Substring(0, 3);
+				fileLocationDeviceName = itemValue.ToString().Substring(0, 3);
 			}
 			else
 			{

@@ -36,15 +36,15 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
             pictureBox1.Size = new Size(this.Size.Width - pictureBox1.Left - 30, pictureBox1.Size.Height);
             pictureBox2.Size = new Size(this.Size.Width - pictureBox2.Left - 30, pictureBox2.Size.Height);
 
-            string TimeValue_aL = "";
-            string TimeValue_cL = "";
-            UInt32 RetVal = eDSEnvironment.get_LSPWLTime( ref TimeValue_aL , ref TimeValue_cL );
+            string lastUseTime = "";
+            string lastChangeTime = "";
+            UInt32 RetVal = eDSEnvironment.get_LSPWLTime( ref lastUseTime , ref lastChangeTime );
             if(RetVal == 0)
             {
                 // On success the times are appended after the existing captions. Any nonzero code
                 // leaves the captions unchanged and shows the error.
-                this.lbLstAcsSuPswdTime.Text = this.lbLstAcsSuPswdTime.Text + " " + TimeValue_aL;
-                this.lbLstChngSuPswdTime.Text = this.lbLstChngSuPswdTime.Text + " " + TimeValue_cL;
+                this.lbLstAcsSuPswdTime.Text = this.lbLstAcsSuPswdTime.Text + " " + lastUseTime;
+                this.lbLstChngSuPswdTime.Text = this.lbLstChngSuPswdTime.Text + " " + lastChangeTime;
             }
             else
                 PluginException.ShowErrMsg(this.Handle, 4, RetVal);

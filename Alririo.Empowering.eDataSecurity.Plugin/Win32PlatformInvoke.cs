@@ -27,14 +27,14 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 
 		private static readonly string eDSWindowsName = "Alririo eDataSecurity Management";
 
-		private static readonly string windowsName = "eDSloader";
+		private static readonly string eDSLoaderWindowName = "eDSloader";
 
 		private static readonly string ALRIRIO_WINDOW_NAME = "Alririo Empowering Technology";
 
 		/// <summary>
 		/// wParam sent with every host message, so the host can tell which plug-in sent it.
 		/// </summary>
-		private static readonly IntPtr eDSPluginID = new IntPtr(2000);
+		private static readonly IntPtr eDSPluginID = new IntPtr(eDSPlugin.ObserverEvent.PluginID);
 
 		public static readonly int SW_SHOWNORMAL = 1;
 
@@ -72,7 +72,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 
 		public static void Notify_eDSLoader(NotifyAction na, NotifyKind nk)
 		{
-			IntPtr hwnd = FindWindow(null, windowsName);
+			IntPtr hwnd = FindWindow(null, eDSLoaderWindowName);
 			int dwProcessId = -1;
 			// -1 is ASFW_ANY: any process may take the foreground, so the loader can bring itself
 			// to the front after the message.
@@ -91,13 +91,12 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 
 		public static void OpenETFWindow()
 		{
-			// The message is WM_USER + 1283 = 2307. Close uses WM_USER + 1284 = 2308.
-			PostMessageToETF(WM_USER + 1283, eDSPluginID);
+			PostMessageToETF(eDSPlugin.ObserverEvent.ETFOpenID, eDSPluginID);
 		}
 
 		public static void CloseETFWindow()
 		{
-			PostMessageToETF(WM_USER + 1284, eDSPluginID);
+			PostMessageToETF(eDSPlugin.ObserverEvent.ETFCloseID, eDSPluginID);
 		}
 
 		private static void PostMessageToETF(int Msg, IntPtr PluginID)
@@ -114,13 +113,13 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		{
 			try
 			{
-				string text = "";
+				string filePath = "";
 				if (isEDSExecutable)
 				{
-					text = eDSEnvironment.get_SystemInstalledDir();
+					filePath = eDSEnvironment.get_SystemInstalledDir();
 				}
-				text += fileName;
-				ShellExecute(hWnd, "", text, null, null, SW_SHOW);
+				filePath += fileName;
+				ShellExecute(hWnd, "", filePath, null, null, SW_SHOW);
 			}
 			catch (Exception ex)
 			{

@@ -35,8 +35,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		{
 			/// <summary>
 			/// These values are passed to HT_ReadINIFileW as item ids, so their order must not
-			/// change. Code elsewhere also uses the literals 1, 18, 24 and 25 for items from this
-			/// list.
+			/// change.
 			/// </summary>
 			HT_ENCRYPTION_STRENGTH,
 			HT_PROCESS_ENABLE_FLAG,
@@ -124,8 +123,8 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 
 		public static uint get_EDSSetting(HT_ITEM_NAME ItemName, ref string ItemValue)
 		{
-			StringBuilder stringBuilder = new StringBuilder(256);
-			int itemValueLen = 256;
+			StringBuilder stringBuilder = new StringBuilder(MAX_ITEM_VALUE_LEN);
+			int itemValueLen = MAX_ITEM_VALUE_LEN;
 			// Any native failure throws, so callers never see a return value other than 0. That
 			// makes their checks for 1 dead.
 			if (HT_ReadINIFileW((uint)ItemName, stringBuilder, ref itemValueLen) != 0)
@@ -138,27 +137,26 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 
 		public static uint get_LSPWLTime(ref string lastUseTime, ref string lastChangeTime)
 		{
-			StringBuilder stringBuilder = new StringBuilder(4096);
-			StringBuilder stringBuilder2 = new StringBuilder(4096);
-			uint num = HT_GetLastSPWLogTime(stringBuilder, stringBuilder2);
-			if (num == 0)
+			StringBuilder lastUse = new StringBuilder(4096);
+			StringBuilder lastChange = new StringBuilder(4096);
+			uint result = HT_GetLastSPWLogTime(lastUse, lastChange);
+			if (result == 0)
 			{
-				lastUseTime = stringBuilder.ToString();
-				lastChangeTime = stringBuilder2.ToString();
+				lastUseTime = lastUse.ToString();
+				lastChangeTime = lastChange.ToString();
 			}
-			return num;
+			return result;
 		}
 
 		public static bool is_CCPSDInProgress()
 		{
 			uint ccpsdStatus = 0u;
-			uint num = HT_QueryCCPSDStatus(ref ccpsdStatus);
-			if (num != 0)
+			if (HT_QueryCCPSDStatus(ref ccpsdStatus) != 0)
 			{
 				// A failed status query is read as "not in progress" rather than raising an error.
 				return false;
 			}
-			if (ccpsdStatus != 11 && ccpsdStatus != 0)
+			if (ccpsdStatus != (uint)HT_CCPSD_STATUS.HT_CCPSD_END && ccpsdStatus != (uint)HT_CCPSD_STATUS.HT_CCPSD_START)
 			{
 				return true;
 			}
@@ -168,13 +166,11 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		public static bool is_ChgSuPswdInProgress()
 		{
 			uint psdStartupStatus = 0u;
-			uint num = HT_QueryPSDStatusAsStartup(ref psdStartupStatus);
-			if (num != 0)
+			if (HT_QueryPSDStatusAsStartup(ref psdStartupStatus) != 0)
 			{
 				throw new PluginException(PluginException.ExceptionType.ERROR_REGISTRY);
 			}
-			// 3 is HT_PSD_STATUS.HT_CNG_SUPWD_RUN.
-			if (psdStartupStatus == 3)
+			if (psdStartupStatus == (uint)HT_PSD_STATUS.HT_CNG_SUPWD_RUN)
 			{
 				return true;
 			}
@@ -191,8 +187,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		public static bool is_PSDFilePathExist()
 		{
 			StringBuilder stringBuilder = new StringBuilder(256);
-			uint num = HT_GetPSDDiskFilePathW(stringBuilder);
-			if (num != 0)
+			if (HT_GetPSDDiskFilePathW(stringBuilder) != 0)
 			{
 				throw new PluginException(PluginException.ExceptionType.ERROR_REGISTRY);
 			}
@@ -210,8 +205,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		public static bool is_FirstRun()
 		{
 			string ItemValue = "";
-			uint eDSSetting = get_EDSSetting(HT_ITEM_NAME.HT_FIRST_SETUP, ref ItemValue);
-			if (eDSSetting == 1)
+			if (get_EDSSetting(HT_ITEM_NAME.HT_FIRST_SETUP, ref ItemValue) == 1)
 			{
 				return false;
 			}
@@ -230,8 +224,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		public static bool is_PSDVisible()
 		{
 			string ItemValue = "";
-			uint eDSSetting = get_EDSSetting(HT_ITEM_NAME.HT_PSD_STATUS_CACHE, ref ItemValue);
-			if (eDSSetting == 1)
+			if (get_EDSSetting(HT_ITEM_NAME.HT_PSD_STATUS_CACHE, ref ItemValue) == 1)
 			{
 				return false;
 			}
@@ -245,8 +238,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		public static string get_SystemInstalledDir()
 		{
 			string ItemValue = "";
-			uint eDSSetting = get_EDSSetting(HT_ITEM_NAME.HT_SYSTEM_DIR, ref ItemValue);
-			if (eDSSetting == 0)
+			if (get_EDSSetting(HT_ITEM_NAME.HT_SYSTEM_DIR, ref ItemValue) == 0)
 			{
 				return ItemValue;
 			}
@@ -256,8 +248,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		public static string get_ProductSN()
 		{
 			string ItemValue = "";
-			uint eDSSetting = get_EDSSetting(HT_ITEM_NAME.HT_PRODUCT_SERIAL_NUM, ref ItemValue);
-			if (eDSSetting == 0)
+			if (get_EDSSetting(HT_ITEM_NAME.HT_PRODUCT_SERIAL_NUM, ref ItemValue) == 0)
 			{
 				return ItemValue;
 			}
@@ -266,9 +257,8 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 
 		public static bool set_PSDStatus(string Status)
 		{
-			// 18 is HT_PSD_STATUS_CACHE. The string is stored unchecked.
-			uint num = HT_WriteINIFileW(18u, Status);
-			if (num == 0)
+			// The string is stored unchecked.
+			if (HT_WriteINIFileW((uint)HT_ITEM_NAME.HT_PSD_STATUS_CACHE, Status) == 0)
 			{
 				return true;
 			}
@@ -278,9 +268,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		public static bool set_EnableFlag(bool EnableFlag)
 		{
 			string itemValue = EnableFlag ? "1" : "0";
-			// 1 is HT_PROCESS_ENABLE_FLAG.
-			uint num = HT_WriteINIFileW(1u, itemValue);
-			if (num == 0)
+			if (HT_WriteINIFileW((uint)HT_ITEM_NAME.HT_PROCESS_ENABLE_FLAG, itemValue) == 0)
 			{
 				return true;
 			}
@@ -315,41 +303,39 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		/// </summary>
 		private static bool RecursionLanguage(Control _ctl, ref bool INIReadFailed)
 		{
-			Control control = _ctl;
-			Control control2 = _ctl;
-			for (int i = 0; i < control.Controls.Count; i++)
+			Control current = _ctl;
+			for (int i = 0; i < _ctl.Controls.Count; i++)
 			{
 				// GetNextControl with the forward flag descends into children, so a control with
 				// children is walked through recursion, which then hands back where to go on.
-				control2 = control.GetNextControl(control2, true);
+				current = _ctl.GetNextControl(current, true);
 				// Exact type-name matching excludes subclasses of these types.
-				if (control2.GetType().ToString().Equals("System.Windows.Forms.Panel") || control2.Controls.Count > 0)
+				if (current.GetType().ToString().Equals("System.Windows.Forms.Panel") || current.Controls.Count > 0)
 				{
-					if (!RecursionLanguage(control2, ref INIReadFailed))
+					if (!RecursionLanguage(current, ref INIReadFailed))
 					{
 						return false;
 					}
 					// Continues from the last control the nested call visited, so its children
 					// are not walked twice.
-					control2 = m_TempCtl;
+					current = m_TempCtl;
 				}
-				else if (control2.GetType().ToString().Equals("Alririo.Empowering.Windows.Forms.Button") || control2.GetType().ToString().Equals("Alririo.Empowering.Windows.Forms.Label") || control2.GetType().ToString().Equals("Alririo.Empowering.Windows.Forms.RadioButton") || control2.GetType().ToString().Equals("System.Windows.Forms.ColumnHeader") || control2.GetType().ToString().Equals("System.Windows.Forms.Button") || control2.GetType().ToString().Equals("System.Windows.Forms.Label") || control2.GetType().ToString().Equals("System.Windows.Forms.RadioButton") || control2.GetType().ToString().Equals("System.Windows.Forms.LinkLabel") || control2.GetType().ToString().Equals("System.Windows.Forms.CheckBox"))
+				else if (current.GetType().ToString().Equals("Alririo.Empowering.Windows.Forms.Button") || current.GetType().ToString().Equals("Alririo.Empowering.Windows.Forms.Label") || current.GetType().ToString().Equals("Alririo.Empowering.Windows.Forms.RadioButton") || current.GetType().ToString().Equals("System.Windows.Forms.ColumnHeader") || current.GetType().ToString().Equals("System.Windows.Forms.Button") || current.GetType().ToString().Equals("System.Windows.Forms.Label") || current.GetType().ToString().Equals("System.Windows.Forms.RadioButton") || current.GetType().ToString().Equals("System.Windows.Forms.LinkLabel") || current.GetType().ToString().Equals("System.Windows.Forms.CheckBox"))
 				{
 					// Controls whose names start with "cntl", or that have an empty Name or Tag,
 					// keep their designer text.
-					if (!control2.Name.ToString().StartsWith("cntl") && control2.Tag != null && control2.Name.ToString().Trim() != "" && control2.Tag.ToString().Trim() != "")
+					if (!current.Name.ToString().StartsWith("cntl") && current.Tag != null && current.Name.ToString().Trim() != "" && current.Tag.ToString().Trim() != "")
 					{
 						string RetValue = "";
-						bool iNIValueForFormUsed = get_INIValueForFormUsed(control2.Tag.ToString(), control2.Name.ToString(), ref RetValue);
-						if (iNIValueForFormUsed)
+						if (get_INIValueForFormUsed(current.Tag.ToString(), current.Name.ToString(), ref RetValue))
 						{
-							control2.Text = RetValue;
+							current.Text = RetValue;
 						}
 						else
 						{
 							// A missing text shows "NO INI" and sets the flag, so LoadINI reports
 							// the failure once after the whole walk.
-							control2.Text = "NO INI";
+							current.Text = "NO INI";
 							INIReadFailed = true;
 						}
 					}
@@ -357,28 +343,27 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 			}
 			// Hands the last visited control back to the caller through the static field. This
 			// makes the walk non-reentrant.
-			m_TempCtl = control2;
+			m_TempCtl = current;
 			return true;
 		}
 
 		public static bool get_INIValueForFormUsed(string Section, string Key, ref string RetValue)
 		{
-			int num = 3072;
-			StringBuilder stringBuilder = new StringBuilder(3072);
-			HT_ReadLangINIFileWS(Section, Key, num, stringBuilder);
-			string text = "";
-			text = Convert.ToString(stringBuilder);
+			int ulValueLength = 3072;
+			StringBuilder chValue = new StringBuilder(3072);
+			HT_ReadLangINIFileWS(Section, Key, ulValueLength, chValue);
+			string text = Convert.ToString(chValue);
 			// An empty result in the current language falls back to the language with id 0. A
 			// value that is only whitespace there counts as missing.
 			if (text == "")
 			{
-				StringBuilder stringBuilder2 = new StringBuilder(3072);
-				HT_ReadLangINIFileEXWS(0u, Section, Key, num, stringBuilder2);
-				if (stringBuilder2 == null || stringBuilder2.ToString().Trim() == "")
+				StringBuilder chDefValue = new StringBuilder(3072);
+				HT_ReadLangINIFileEXWS(0u, Section, Key, ulValueLength, chDefValue);
+				if (chDefValue == null || chDefValue.ToString().Trim() == "")
 				{
 					return false;
 				}
-				text = stringBuilder2.ToString();
+				text = chDefValue.ToString();
 			}
 			RetValue = text;
 			return true;

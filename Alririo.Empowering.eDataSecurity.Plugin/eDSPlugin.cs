@@ -62,8 +62,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 
 			// This reflects whether the loader was running at construction time only. A later
 			// Enable_Plugin message sets Ready to true.
-			bool AppEnabledStatus = eDSApFinder.IsRunning(eDSApFinder.AP.LOADER);
-			PluginInfo.Ready = AppEnabledStatus;
+			PluginInfo.Ready = eDSApFinder.IsRunning(eDSApFinder.AP.LOADER);
 		}
 
 		/// <summary>
@@ -137,8 +136,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
         /// </summary>
         private void PSDChanged(object sender, EventArgs e)
         {
-            Message Msg = ObserverEvent.PSD_Change;
-            Observer(Msg);
+            Observer(ObserverEvent.PSD_Change);
         }
         #endregion
         #region IPlugin interface
@@ -257,13 +255,11 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
         {
             get
             {
-                string strRet;
                 try
                 {
                     // Any exception here, including PluginInfo being null, shows an error and
                     // returns the fixed fallback text instead of throwing to the launcher.
-                    strRet = PluginInfo.Tooltip;
-                    return strRet;
+                    return PluginInfo.Tooltip;
                 }
                 catch
                 {
@@ -285,20 +281,19 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
         /// </summary>
         private void UpdateToolTip()
         {
-            string tmp1 = "";
-            tmp1 = PluginInfo.GetToolTip();
-            if (tmp1 != Tooltip) // if tooltip if changed
+            string toolTip = PluginInfo.GetToolTip();
+            if (toolTip != Tooltip) // if tooltip if changed
             {
-                PluginInfo.Tooltip = tmp1;
+                PluginInfo.Tooltip = toolTip;
                 UpdateStatus(Component.APP_WIDGETTOOLTIP);
             }
 
             // To fix the race condition with PSD's error msg update time (we block PSD - sleep for a while)
             System.Threading.Thread.Sleep(500);
-            tmp1 = PluginInfo.GetToolTip();
-            if (tmp1 != Tooltip)  // if tooltip if changed again -> update
+            toolTip = PluginInfo.GetToolTip();
+            if (toolTip != Tooltip)  // if tooltip if changed again -> update
             {
-                PluginInfo.Tooltip = tmp1;
+                PluginInfo.Tooltip = toolTip;
                 UpdateStatus(Component.APP_WIDGETTOOLTIP);
             }
         }
@@ -388,7 +383,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
                             PageRef = new PluginContainer();
                             if (PageRef != null)
                             {
-                                PageRef.Disposed += new EventHandler(this.PageMatrix_Disposed);
+                                PageRef.Disposed += new EventHandler(this.AppPage_Disposed);
                             }
                         }
                     }
@@ -397,7 +392,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
             }
         }
         // Page rasources release handle 
-        private void PageMatrix_Disposed(object sender, EventArgs e)
+        private void AppPage_Disposed(object sender, EventArgs e)
         {
             PageRef = null;
         }
@@ -486,12 +481,11 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
         {
             try
             {
-                string strHelpFile = "";
                 string strPath = eDSEnvironment.get_SystemInstalledDir();
                 string language = eDSEnvironment.get_SysDefLang();
                 // strPath is concatenated directly, so it must end with a separator. With language
                 // "EN" this gives <dir>help\eDataSecurity_EN.chm.
-                strHelpFile = strPath + "help\\eDataSecurity_" + language + ".chm";
+                string strHelpFile = strPath + "help\\eDataSecurity_" + language + ".chm";
                 if (!File.Exists(strHelpFile))
                 {
                     strHelpFile = strPath + "help\\eDataSecurity_EN.chm";
@@ -599,10 +593,10 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
             /// hold the same value in each. PSD_Change carries 169 in both, and ToolTip_Change
             /// carries 172.
             /// </summary>
-            public static readonly Message PSD_Change = Message.Create(IntPtr.Zero, EventID, new IntPtr(42 * 4 + 1), new IntPtr(42 * 4 + 1));
-            public static readonly Message Enable_Plugin = Message.Create(IntPtr.Zero, EventID, new IntPtr(42 * 4 + 2), new IntPtr(42 * 4 + 2));
-            public static readonly Message Update_PSDPage = Message.Create(IntPtr.Zero, EventID, new IntPtr(42 * 4 + 3), new IntPtr(42 * 4 + 3));
-            public static readonly Message ToolTip_Change = Message.Create(IntPtr.Zero, EventID, new IntPtr(42 * 4 + 4), new IntPtr(42 * 4 + 4));
+            public static readonly Message PSD_Change = Message.Create(IntPtr.Zero, EventID, new IntPtr(169), new IntPtr(169));
+            public static readonly Message Enable_Plugin = Message.Create(IntPtr.Zero, EventID, new IntPtr(170), new IntPtr(170));
+            public static readonly Message Update_PSDPage = Message.Create(IntPtr.Zero, EventID, new IntPtr(171), new IntPtr(171));
+            public static readonly Message ToolTip_Change = Message.Create(IntPtr.Zero, EventID, new IntPtr(172), new IntPtr(172));
         }
         #endregion
     }

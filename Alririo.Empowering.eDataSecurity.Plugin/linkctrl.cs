@@ -141,8 +141,8 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 
                 // Types are matched by exact full name. A subclass of a listed control is
                 // translated only if it lives in the Plugin namespace.
-                string names = TempCurrent.GetType().ToString();
-                if (names == "System.Windows.Forms.Panel" || TempCurrent.Controls.Count > 0)
+                string typeName = TempCurrent.GetType().ToString();
+                if (typeName == "System.Windows.Forms.Panel" || TempCurrent.Controls.Count > 0)
                 {
                     if (!RecursionLanguage(TempCurrent,ref INIReadFailed))
                     {
@@ -151,16 +151,16 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
                     TempCurrent = m_TempCtl;
 
                 }
-                else if (names == "Alririo.Empowering.Windows.Forms.Button" |
-                         names == "Alririo.Empowering.Windows.Forms.Label" |
-                         names == "Alririo.Empowering.Windows.Forms.RadioButton" |
-                         names == "System.Windows.Forms.ColumnHeader" |
-                         names == "System.Windows.Forms.Button" |
-                         names == "System.Windows.Forms.Label" |
-                         names == "System.Windows.Forms.RadioButton" |
-                         names == "System.Windows.Forms.LinkLabel" |
-                         names == "System.Windows.Forms.CheckBox" |
-                         names.StartsWith("Alririo.Empowering.eDataSecurity.Plugin"))
+                else if (typeName == "Alririo.Empowering.Windows.Forms.Button" |
+                         typeName == "Alririo.Empowering.Windows.Forms.Label" |
+                         typeName == "Alririo.Empowering.Windows.Forms.RadioButton" |
+                         typeName == "System.Windows.Forms.ColumnHeader" |
+                         typeName == "System.Windows.Forms.Button" |
+                         typeName == "System.Windows.Forms.Label" |
+                         typeName == "System.Windows.Forms.RadioButton" |
+                         typeName == "System.Windows.Forms.LinkLabel" |
+                         typeName == "System.Windows.Forms.CheckBox" |
+                         typeName.StartsWith("Alririo.Empowering.eDataSecurity.Plugin"))
                 {
                     // TempCurrent = cntl* allows user to  override text setting during design time ......
                     if ((!TempCurrent.Name.ToString().StartsWith("cntl")) &&
@@ -172,8 +172,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
                         // is still overwritten, with "NO INI", and the failure is recorded for the
                         // single error dialog.
                         string strVal = "";
-                        Boolean ReadStatus = false;
-                        ReadStatus = get_INIValueForFormUsed(TempCurrent.Tag.ToString(), TempCurrent.Name.ToString(), out strVal);
+                        Boolean ReadStatus = get_INIValueForFormUsed(TempCurrent.Tag.ToString(), TempCurrent.Name.ToString(), out strVal);
 
                         TempCurrent.Text = strVal;
 
@@ -201,9 +200,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
             
             // ***ANSI version api : HT_ReadLangINIFile  /  UniCode(WS) version : HT_ReadLangINIFileWS 
             HT_ReadLangINIFileWS(Section, Key, ulValueLength, chValue); 
-            string ret = "";
-
-            ret = Convert.ToString(chValue);
+            string ret = Convert.ToString(chValue);
             
             if (ret == "")
             {
