@@ -22,7 +22,7 @@ namespace Tests
 			return bitmap;
 		}
 
-		// W1: the sliced face with centred text, the hovered face under the mouse, the minimum size, the rounded corners;
+		// The sliced face with centred text, the hovered face under the mouse, the minimum size, the rounded corners;
 		// the mouse and resize events still reach their handlers.
 		[Fact]
 		public void PaintsSlicesTextAndHoverWithinItsMinimumRoundedShape()
