@@ -70,7 +70,7 @@ namespace Tests
 			return Answer.Find<T>(root, name);
 		}
 
-		// P1: loaded with the monitor and filter on, Ready from the loader's process, the launcher's facts.
+		// Loaded with the monitor and filter on, Ready from the loader's process, the launcher's facts.
 		[Fact]
 		public void LoadsReadyWithItsFactsAndMonitorsTheDrive()
 		{
@@ -104,7 +104,7 @@ namespace Tests
 			}
 		}
 
-		// P2: the page with the drive and security tabs as function buttons, texts from the language file.
+		// The page with the drive and security tabs as function buttons, texts from the language file.
 		[Fact]
 		public void PageHasTheDriveAndSecurityTabs()
 		{
@@ -174,7 +174,7 @@ namespace Tests
 			}
 		}
 
-		// P3: the timeout is stored at once; Apply stores the capacity and tells the loader; out of range is refused; leaving with edits asks.
+		// The timeout is stored at once; Apply stores the capacity and tells the loader; out of range is refused; leaving with edits asks.
 		[Fact]
 		public void DriveTabAppliesCheckedSettings()
 		{
@@ -232,7 +232,7 @@ namespace Tests
 			}
 		}
 
-		// P4: the password times; change password and recovery start their programs and close the host; About.
+		// The password times; change password and recovery start their programs and close the host; About.
 		[Fact]
 		public void SecurityTabShowsTimesAndStartsThePrograms()
 		{
@@ -289,7 +289,7 @@ namespace Tests
 			}
 		}
 
-		// P5: another eDS program running: the user is told and the host window closes.
+		// Another eDS program running: the user is told and the host window closes.
 		[Fact]
 		public void ConflictingProgramClosesThePage()
 		{
@@ -314,7 +314,7 @@ namespace Tests
 			}
 		}
 
-		// P6: the widget: created on demand, shows the drive's status and follows it; show, hide, close.
+		// The widget: created on demand, shows the drive's status and follows it; show, hide, close.
 		[Fact]
 		public void WidgetShowsAndFollowsTheDrive()
 		{
@@ -348,7 +348,7 @@ namespace Tests
 			}
 		}
 
-		// P7, P8: the eDS messages through the message filter; swallowed while not monitoring; BarCloseHandler ends both.
+		// The eDS messages through the message filter; swallowed while not monitoring; BarCloseHandler ends both.
 		[Fact]
 		public void MessagesReachThePluginOnlyWhileMonitoring()
 		{
@@ -411,7 +411,7 @@ namespace Tests
 			}
 		}
 
-		// P9: help: the localized file, else the English one, else the INI error.
+		// Help: the localized file, else the English one, else the INI error.
 		[Fact]
 		public void HelpFindsTheLocalizedOrEnglishFile()
 		{
