@@ -31,7 +31,7 @@ namespace Tests
 			Answer.Find<TextBox>(form, name).Text = text;
 		}
 
-		// F1 (500, 200, 400, 600, 601): confirm box only with a password; a bad entry is refused and both cleared.
+		// DispIds 500, 200, 400, 600, 601: confirm box only with a password; a bad entry is refused and both cleared.
 		[Fact]
 		public void EncryptionPasswordIsConfirmedAndReturnedWithTheChoice()
 		{
@@ -61,7 +61,7 @@ namespace Tests
 			}
 		}
 
-		// F2 (602, 501, 201): a wrong password is cleared and the dialog stays; the right one comes back.
+		// DispIds 602, 501, 201: a wrong password is cleared and the dialog stays; the right one comes back.
 		[Fact]
 		public void DecryptionPasswordIsCheckedAgainstTheCipher()
 		{
@@ -93,7 +93,7 @@ namespace Tests
 			}
 		}
 
-		// F3 (105, 106, 107): OK; Next starts the first setup, or says it is missing; the reinstall notice.
+		// DispIds 105, 106, 107: OK; Next starts the first setup, or says it is missing; the reinstall notice.
 		[Fact]
 		public void ErrorMessagesReturnOkOrStartTheFirstSetup()
 		{
@@ -125,7 +125,7 @@ namespace Tests
 			}
 		}
 
-		// F4 (220-248, 701-707): file name cut, percentage, cancel seen by Check…Cancel, close refused until released, the PSD timer.
+		// DispIds 220-248, 701-707: file name cut, percentage, cancel seen by Check…Cancel, close refused until released, the PSD timer.
 		[Fact]
 		public void ProgressFormsReportAndRefuseToCloseUntilReleased()
 		{
@@ -169,7 +169,7 @@ namespace Tests
 			}
 		}
 
-		// F5 (190-198): the installation message form built in parts returns the pressed button's action.
+		// DispIds 190-198: the installation message form built in parts returns the pressed button's action.
 		[Fact]
 		public void MessageFormIsBuiltInPartsThenShown()
 		{
@@ -195,7 +195,7 @@ namespace Tests
 			}
 		}
 
-		// F6 (300-304): welcome, licence from its file, system note, the new supervisor password, complete.
+		// DispIds 300-304: welcome, licence from its file, system note, the new supervisor password, complete.
 		[Fact]
 		public void FirstSetupWalksThroughItsDialogs()
 		{
@@ -242,7 +242,7 @@ namespace Tests
 			}
 		}
 
-		// F7 (350-363, 901): change supervisor password: input, progress message, failed files, recovery lists, complete.
+		// DispIds 350-363, 901: change supervisor password: input, progress message, failed files, recovery lists, complete.
 		[Fact]
 		public void ChangeSupervisorPasswordDialogs()
 		{
@@ -305,7 +305,7 @@ namespace Tests
 			}
 		}
 
-		// F8 (700, 708-714): PSD confirmations, the list of existing drives, the supervisor password.
+		// DispIds 700, 708-714: PSD confirmations, the list of existing drives, the supervisor password.
 		[Fact]
 		public void PersonalSecureDriveDialogs()
 		{
@@ -336,7 +336,7 @@ namespace Tests
 			}
 		}
 
-		// F9 (800, 801): a second holder gets MUTEX until the first releases.
+		// DispIds 800, 801: a second holder gets MUTEX until the first releases.
 		[Fact]
 		public void OnlyOneHolderTakesTheMutex()
 		{
@@ -353,7 +353,7 @@ namespace Tests
 			}
 		}
 
-		// F10 (802, 803): empty, mismatched and invalid addresses are refused; a valid one is submitted.
+		// DispIds 802, 803: empty, mismatched and invalid addresses are refused; a valid one is submitted.
 		[Fact]
 		public void MailAddressIsCheckedAndSubmitted()
 		{
@@ -387,7 +387,7 @@ namespace Tests
 			}
 		}
 
-		// F11 (900, 902-905): with or without TPM, the initial and key-lost variants, the backup.
+		// DispIds 900, 902-905: with or without TPM, the initial and key-lost variants, the backup.
 		[Fact]
 		public void TPMDialogs()
 		{
@@ -408,7 +408,7 @@ namespace Tests
 			}
 		}
 
-		// F12 (100-104, 502): the other notices; the Notes view saves its text.
+		// DispIds 100-104, 502: the other notices; the Notes view saves its text.
 		[Fact]
 		public void OtherNoticesShowTheirTextsAndTheNotesViewSaves()
 		{
