@@ -49,10 +49,10 @@ namespace TordeRio.EDS.Windows.Forms
         /// </summary>
         private void ChangeSupPswdRecoveryFileForm_Load(object sender, EventArgs e)
         {
-            ((ListView)this.lstErrorFile).Columns[0].Text = lvcFileName.Text;
-            ((ListView)this.lstErrorFile).Columns[1].Text = lvcStatus.Text;
-            ((ListView)this.lstRetryFile).Columns[0].Text = lvcFileName.Text;
-            ((ListView)this.lstRetryFile).Columns[1].Text = lvcStatus.Text;
+            this.lstErrorFile.Columns[0].Text = lvcFileName.Text;
+            this.lstErrorFile.Columns[1].Text = lvcStatus.Text;
+            this.lstRetryFile.Columns[0].Text = lvcFileName.Text;
+            this.lstRetryFile.Columns[1].Text = lvcStatus.Text;
         }
 
         private void ChangeSupPswdRecoveryFileForm_HelpButtonClicked(object sender, System.ComponentModel.CancelEventArgs e)

@@ -90,11 +90,11 @@ namespace TordeRio.EDS.Windows.Forms
             this.FingerPrintInvoke.Interval = 10;
             this.FingerPrintInvoke.Tick += new EventHandler(this.FingerPrintInvoke_Tick);
             this.FPMsg.BackColor = Color.Transparent;
-            this.FPMsg.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 0x88);
-            this.FPMsg.ForeColor = Color.FromArgb(3, 0x3e, 0x68);
+            this.FPMsg.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel, 136);
+            this.FPMsg.ForeColor = Color.FromArgb(3, 62, 104);
             this.FPMsg.Location = new Point(90, 2);
             this.FPMsg.Name = "FPMsg";
-            this.FPMsg.Size = new Size(0xff, 82);
+            this.FPMsg.Size = new Size(255, 82);
             this.FPMsg.TabIndex = 1;
             this.FPMsg.Text = "FingerPrint Message";
             this.FPMsg.TextAlign = ContentAlignment.MiddleLeft;
@@ -105,7 +105,7 @@ namespace TordeRio.EDS.Windows.Forms
             this.Controls.Add(this.FPIcon);
             this.DoubleBuffered = true;
             this.Name = "FingerPrint";
-            this.Size = new Size(0x15c, 0x58);
+            this.Size = new Size(348, 88);
             base.SizeChanged += new EventHandler(this.FingerPrint_SizeChanged);
             ((ISupportInitialize)this.FPIcon).EndInit();
             this.ResumeLayout(false);
@@ -191,8 +191,7 @@ namespace TordeRio.EDS.Windows.Forms
         private bool SetLocalSuPswd(string Pswd)
         {
             // Zero is success. Any other result shows the error text and disables the control.
-            int num = HTFP_SetSuPwd(Pswd);
-            if (num == 0)
+            if (HTFP_SetSuPwd(Pswd) == HT_Success)
             {
                 return true;
             }
@@ -204,8 +203,7 @@ namespace TordeRio.EDS.Windows.Forms
         {
             try
             {
-                int num = HTFP_SetDefPwd(Pswd);
-                if (num == 0)
+                if (HTFP_SetDefPwd(Pswd) == HT_Success)
                 {
                     return true;
                 }
@@ -225,14 +223,13 @@ namespace TordeRio.EDS.Windows.Forms
         /// </summary>
         public string LoadINIString(string Key)
         {
-            string str = "";
             CReadINI ini = new CReadINI();
-            str = ini.iniReadVal("FingerPrint", Key);
+            string str = ini.iniReadVal(INISection, Key);
             if (str.Length > 0)
             {
                 return str;
             }
-            str = ini.iniReadENVal("FingerPrint", Key);
+            str = ini.iniReadENVal(INISection, Key);
             if (str.Length > 0)
             {
                 return str;
@@ -254,7 +251,7 @@ namespace TordeRio.EDS.Windows.Forms
         private void FingerPrintInvoke_Tick(object sender, EventArgs e)
         {
             this.FingerPrintInvoke.Enabled = false;
-            this.FingerPrintInvoke.Interval = 0x3e8;
+            this.FingerPrintInvoke.Interval = ReStartStrategyTime;
             this.Strategy();
         }
 
@@ -386,18 +383,17 @@ namespace TordeRio.EDS.Windows.Forms
                     // ends after showing the prepare message.
                     if ((this.MyOnVerifySuccess != null) && (this.MyOnVerifyFailed != null))
                     {
-                        int num = HTFP_Verify(this.MyOnVerifySuccess, this.MyOnVerifyFailed);
-                        switch (num)
+                        switch (HTFP_Verify(this.MyOnVerifySuccess, this.MyOnVerifyFailed))
                         {
-                            case 0:
+                            case HT_Success:
                                 // Start is what allows Stop to abort. Any other return code leaves
                                 // the state unchanged.
                                 this.EnrollState = EnrollStateType.Start;
                                 break;
 
-                            // Same value as NotAccessibleCode and as the HTFP_NOT_ACCESSIBLE flag,
-                            // so a busy device gets the same message either way.
-                            case 0x40:
+                            // Same value as the HTFP_NOT_ACCESSIBLE flag, so a busy device gets the
+                            // same message either way.
+                            case NotAccessibleCode:
                                 this.AccessibleError();
                                 break;
 
@@ -420,9 +416,8 @@ namespace TordeRio.EDS.Windows.Forms
             // FingerPrint one.
             string section = "ERROR";
             string key = "err_0014";
-            string str = "";
             CReadINI ini = new CReadINI();
-            str = ini.iniReadVal(section, key);
+            string str = ini.iniReadVal(section, key);
             if (str.Length <= 0)
             {
                 str = ini.iniReadENVal(section, key);
@@ -470,7 +465,7 @@ namespace TordeRio.EDS.Windows.Forms
                 this.EnrollState = EnrollStateType.End;
                 // The short pause after Refresh lets the OK image be seen before the caller
                 // reacts.
-                System.Threading.Thread.Sleep(50);
+                System.Threading.Thread.Sleep(EnrollSuccessDelayTime);
                 if (this.EnrollSuccess != null)
                 {
                     this.EnrollSuccess.Invoke(lpEncryptedSuPwd, lpEncryptedDefPwd);
@@ -483,14 +478,14 @@ namespace TordeRio.EDS.Windows.Forms
         }
 
         /// <summary>
-        /// A result of 20 (EnrollTimeoutCode) goes only to the timeout callback and leaves the icon
+        /// A result of EnrollTimeoutCode (20) goes only to the timeout callback and leaves the icon
         /// and text as they were.
         /// </summary>
         private void SimpleVerifyFailed(int dwResultCode)
         {
             try
             {
-                if (dwResultCode == 20)
+                if (dwResultCode == EnrollTimeoutCode)
                 {
                     if (this.EnrollTimeout != null)
                     {
@@ -508,7 +503,7 @@ namespace TordeRio.EDS.Windows.Forms
                     this.Refresh();
                     // Holds the error image and text on screen for one second. This blocks the
                     // thread that delivered the callback.
-                    System.Threading.Thread.Sleep(0x3e8);
+                    System.Threading.Thread.Sleep(EnrollFailedDelayTime);
                     // Prepare rewrites the message and may disable the control. The normal icon
                     // comes back only when prepare allows another attempt.
                     if ((this.MyOnPrepare == null) || this.MyOnPrepare.Invoke())
@@ -528,15 +523,15 @@ namespace TordeRio.EDS.Windows.Forms
         {
             // The gap is 3 pixels on each side of the message. If the image is 60 wide on a
             // 348-wide control, the message starts at 5+60+3 = 68 and is 348-68-3 = 277 wide.
-            int num = 3;
+            int gap = 3;
             this.FPIcon.Left = 5;
             this.FPIcon.Height = this.Height;
             // The icon width follows the enroll image. The other images are assumed to fit the
             // same space.
             this.FPIcon.Width = this.EnrollImg.Width;
             this.FPMsg.Top = 0;
-            this.FPMsg.Left = (this.FPIcon.Left + this.FPIcon.Width) + num;
-            this.FPMsg.Width = (this.Width - this.FPMsg.Left) - num;
+            this.FPMsg.Left = (this.FPIcon.Left + this.FPIcon.Width) + gap;
+            this.FPMsg.Width = (this.Width - this.FPMsg.Left) - gap;
             this.FPMsg.Height = this.Height;
         }
 

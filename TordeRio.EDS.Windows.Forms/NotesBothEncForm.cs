@@ -89,7 +89,7 @@ namespace TordeRio.EDS.Windows.Forms
 			this.txtPassword.PasswordChar = '*';
 			this.txtPassword.Size = new System.Drawing.Size(231, 21);
 			this.txtPassword.TabIndex = 1;
-			this.txtPassword.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+			this.txtPassword.TextChanged += new System.EventHandler(this.txtPassword_TextChanged);
 			// 
 			// txtPasswordConfirm
 			// 
@@ -104,7 +104,7 @@ namespace TordeRio.EDS.Windows.Forms
 			this.txtPasswordConfirm.PasswordChar = '*';
 			this.txtPasswordConfirm.Size = new System.Drawing.Size(231, 21);
 			this.txtPasswordConfirm.TabIndex = 2;
-			this.txtPasswordConfirm.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
+			this.txtPasswordConfirm.TextChanged += new System.EventHandler(this.txtPassword_TextChanged);
 			// 
 			// lbPswdEnter
 			// 
@@ -393,7 +393,7 @@ namespace TordeRio.EDS.Windows.Forms
         /// box has text. Emptying the first box also clears and disables the confirm box, so a
         /// stale confirmation never survives.
         /// </summary>
-        private void textBox1_TextChanged(object sender, System.EventArgs e)
+        private void txtPassword_TextChanged(object sender, System.EventArgs e)
         {
             if (!this.txtPassword.Text.Equals(""))
             {

@@ -64,10 +64,8 @@ namespace TordeRio.EDS.Windows.Forms
                             base.m_MESSAGE.ACTION = tagACTION.NEXT;
                         }
                     }
-                    catch (Win32Exception exception)
+                    catch (Win32Exception)
                     {
-                        exception.NativeErrorCode.ToString();
-                        exception.NativeErrorCode.ToString();
                     }
                 }
             }
@@ -86,10 +84,9 @@ namespace TordeRio.EDS.Windows.Forms
         private void ShowErrorMessage_Load(object sender, EventArgs e)
         {
             CReadINI ini = new CReadINI();
-            string str = "";
             // The localized title is tried first, and the English entry is used when it is empty.
             // A caption the caller passed stays.
-            str = ini.iniReadVal("ERROR", "err_title_info");
+            string str = ini.iniReadVal("ERROR", "err_title_info");
             if (str == "")
             {
                 str = ini.iniReadENVal("ERROR", "err_title_info");
@@ -135,12 +132,12 @@ namespace TordeRio.EDS.Windows.Forms
             this.lbOK.AutoResizeWithText = true;
             this.lbOK.ButtonIcon = null;
             this.lbOK.Cursor = Cursors.Hand;
-            this.lbOK.DisableTextColor = System.Drawing.Color.FromArgb(0xa8, 0xa8, 0xa8);
+            this.lbOK.DisableTextColor = System.Drawing.Color.FromArgb(168, 168, 168);
             this.lbOK.Font = new System.Drawing.Font("Arial", 12f, FontStyle.Bold, GraphicsUnit.Pixel);
-            this.lbOK.ForeColor = System.Drawing.Color.FromArgb(0xff, 0xff, 0xff);
-            this.lbOK.Location = new System.Drawing.Point(0x13d, 0xef);
+            this.lbOK.ForeColor = System.Drawing.Color.FromArgb(255, 255, 255);
+            this.lbOK.Location = new System.Drawing.Point(317, 239);
             this.lbOK.Name = "lbOK";
-            this.lbOK.Size = new Size(0x69, 0x1a);
+            this.lbOK.Size = new Size(105, 26);
             this.lbOK.TabIndex = 0;
             this.lbOK.Tag = "COMMON";
             this.lbOK.Text = "OK";
@@ -148,29 +145,29 @@ namespace TordeRio.EDS.Windows.Forms
             this.lbOK.UseVisualStyleBackColor = true;
             this.lbOK.Click += new EventHandler(this.lbOK_Click);
             this.lbError.Font = new System.Drawing.Font("Arial", 14f, FontStyle.Bold, GraphicsUnit.Pixel);
-            this.lbError.Location = new System.Drawing.Point(0x1a, 13);
+            this.lbError.Location = new System.Drawing.Point(26, 13);
             this.lbError.Name = "lbError";
-            this.lbError.Size = new Size(0x187, 0x1c);
+            this.lbError.Size = new Size(391, 28);
             this.lbError.TabIndex = 1;
             this.lbError.Text = "Error";
             this.lbError.TextAlign = ContentAlignment.MiddleLeft;
             this.LabeltoWrite.AutoEllipsis = true;
             this.LabeltoWrite.Font = new System.Drawing.Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
-            this.LabeltoWrite.Location = new System.Drawing.Point(0x5e, 0x26);
+            this.LabeltoWrite.Location = new System.Drawing.Point(94, 38);
             this.LabeltoWrite.Name = "LabeltoWrite";
-            this.LabeltoWrite.Size = new Size(0x151, 0xc7);
+            this.LabeltoWrite.Size = new Size(337, 199);
             this.LabeltoWrite.TabIndex = 2;
             this.LabeltoWrite.Text = manager.GetString("LabeltoWrite.Text");
             this.LabeltoWrite.TextAlign = ContentAlignment.MiddleLeft;
             this.picICON.Image = TordeRio.EDS.Windows.Forms.Properties.Resources.warning;
-            this.picICON.Location = new System.Drawing.Point(0x1b, 0x6b);
+            this.picICON.Location = new System.Drawing.Point(27, 107);
             this.picICON.Name = "picICON";
-            this.picICON.Size = new Size(0x30, 0x30);
+            this.picICON.Size = new Size(48, 48);
             this.picICON.TabIndex = 3;
             this.picICON.TabStop = false;
             base.AcceptButton = this.lbOK;
             this.AutoScaleMode = AutoScaleMode.Inherit;
-            base.ClientSize = new Size(0x1bc, 278);
+            base.ClientSize = new Size(444, 278);
             base.Controls.Add(this.lbOK);
             base.Controls.Add(this.picICON);
             base.Controls.Add(this.LabeltoWrite);

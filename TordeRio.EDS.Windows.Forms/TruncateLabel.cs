@@ -30,7 +30,7 @@ namespace TordeRio.EDS.Windows.Forms
         {
             base.SuspendLayout();
             this.Font = new System.Drawing.Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Pixel);
-            this.ForeColor = System.Drawing.Color.FromArgb(3, 0x3e, 0x68);
+            this.ForeColor = System.Drawing.Color.FromArgb(3, 62, 104);
             this.TextAlign = ContentAlignment.MiddleLeft;
             this.Paint += new PaintEventHandler(this.Label_Paint);
             base.ResumeLayout(false);
@@ -55,11 +55,11 @@ namespace TordeRio.EDS.Windows.Forms
         {
             // This reads the label's own Text, not the argument. Example: a 40-character text
             // keeps characters 0 to 25 and 36 to 39.
-            if (this.Text.Length > 30)
+            if (this.Text.Length > LEN_MAX)
             {
-                string str = this.Text.Substring(0, 0x1a);
-                string str2 = this.Text.Substring(this.Text.Length - 4, 4);
-                this.TruncateText = str + "..." + str2;
+                string head = this.Text.Substring(0, 26);
+                string tail = this.Text.Substring(this.Text.Length - 4, 4);
+                this.TruncateText = head + LEN_TRUN + tail;
                 return this.TruncateText;
             }
             return this.Text.ToString();
@@ -69,11 +69,11 @@ namespace TordeRio.EDS.Windows.Forms
         {
             // Text of exactly 30 characters or fewer is returned unchanged; a null text throws
             // here.
-            if (text.Length > 30)
+            if (text.Length > LEN_MAX)
             {
-                string str = text.Substring(0, 0x1a);
-                string str2 = text.Substring(text.Length - 4, 4);
-                this.TruncateText = str + "..." + str2;
+                string head = text.Substring(0, 26);
+                string tail = text.Substring(text.Length - 4, 4);
+                this.TruncateText = head + LEN_TRUN + tail;
                 return this.TruncateText;
             }
             return text.ToString();
