@@ -109,7 +109,7 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 		{
 			if (sender == nudTimeOut && IsConfigChanged(false, true))
 			{
-				PSDInfo.TimeOut = (int)nudTimeOut.Value;
+				PersonalSecureDisk.Instance.SetTimeOut((int)nudTimeOut.Value);
 			}
 			lbApply.Enabled = IsConfigChanged(true, false);
 		}

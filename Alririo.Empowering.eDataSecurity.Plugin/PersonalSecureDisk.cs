@@ -30,6 +30,15 @@ namespace Alririo.Empowering.eDataSecurity.Plugin
 			PSDInfo.Refresh();
 		}
 
+		/// <summary>
+		/// Stores the drive's timeout; the monitor takes it as seen, so it is not reported as a change.
+		/// </summary>
+		public void SetTimeOut(int TimeOut)
+		{
+			PSDInfo.TimeOut = TimeOut;
+			LastState = State();
+		}
+
 		private static string State()
 		{
 			return PSDInfo.DeviceName + "|" + PSDInfo.IsOpen + "|" + PSDInfo.Capacity + "|" + PSDInfo.TimeOut + "|" + PSDInfo.UsedSize + "|" + PSDInfo.FileLocationDeviceName;

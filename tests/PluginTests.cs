@@ -224,6 +224,14 @@ namespace Tests
 					Click(security);
 					Assert.Equal("300", eds.Get("HT_PSD_CAPACITY"));
 					Assert.Equal("300", drive.txtbxCapacity.Text);
+
+					Click(host.Plugin.AppFuncBtns.Cast<Control>().First());
+					drive.txtbxCapacity.Text = "250";
+					Find<NumericUpDown>(drive, "nudTimeOut").Value = 45;
+					Answer.Pump(() => false, 1500);
+					Assert.Equal("250", drive.txtbxCapacity.Text);
+					drive.lbApply.PerformClick();
+					Assert.Equal("250", eds.Get("HT_PSD_CAPACITY"));
 				}
 				finally
 				{
