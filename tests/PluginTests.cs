@@ -174,7 +174,7 @@ namespace Tests
 			}
 		}
 
-		// The timeout is stored at once; Apply stores the capacity and tells the loader; out of range is refused; leaving with edits asks.
+		// The timeout is stored at once; Apply stores the capacity and tells the loader; out of range is refused; leaving with edits asks; the monitor keeps a capacity edit made beside a timeout edit.
 		[Fact]
 		public void DriveTabAppliesCheckedSettings()
 		{
